@@ -1,0 +1,9 @@
+namespace DordaVik.Business
+{
+    /// <summary>
+    /// Has no members yet.
+    /// </summary>
+    class IrisServices
+    {
+    }
+}

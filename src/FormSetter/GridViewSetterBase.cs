@@ -1,0 +1,44 @@
+using System.Windows.Forms;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using DordaVik.Helper;
+using GlobalVariable;
+using DordaVik.FormSetter;
+using WebServiceProxy;
+using HIS.IRIS.WebServiceProxy;
+using DordaVik.WebAPIFactory.SouthAPI;
+using DordaVik.BusinessInterface;
+using DordaVik.Service;
+using DordaVik.Business;
+
+namespace DordaVik.FormSetter
+{
+    /// <summary>
+    /// Shared helper for the grid setters. It only adds columns and never removes any.
+    /// </summary>
+    public class GridViewSetterBase
+    {
+        /// <summary>
+        /// 添加列
+        /// </summary>
+        /// <param name="dgv">DataGridView</param>
+        /// <param name="headerText">标题</param>
+        /// <param name="dataPropertyName">绑定列名</param>
+        /// <param name="width">宽</param>
+
+        protected void AddDGVColumn(DataGridView dgv, string headerText, string dataPropertyName, int width = 120)
+        {
+            // Every column is a plain text box column, so values are shown as text whatever their
+            // type in the data.
+            DataGridViewColumn column = new DataGridViewTextBoxColumn();
+            column.HeaderText = headerText;
+            column.Width = width;
+            column.DataPropertyName = dataPropertyName;
+            // The name is set to the binding name, so callers can look a column up by its field
+            // name. Adding the same field twice gives two columns with the same name.
+            column.Name = dataPropertyName;
+
+            dgv.Columns.Add(column);
+        }
+    }
+}

@@ -1,0 +1,450 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using DordaVik.Business;
+using DordaVik.Common;
+using DordaVik.MODEL;
+using DordaVik.Variables;
+using Sunny.UI;
+using System;
+using System.Data;
+using System.Windows.Forms;
+using DordaVik.Helper;
+using PTControl;
+using DordaVik.InsurityJD;
+using DordaVik.Models;
+using System.Drawing;
+
+namespace DordaVik.Forms
+{
+    public partial class BasicData : Form
+    {
+        CenterBusiness cBus = new CenterBusiness();
+        HisMainBusiness hBus = new HisMainBusiness();
+        HisIrisServices hIS = new HisIrisServices();
+        MIIrisServices mIS = new MIIrisServices();
+        InvokeHelper invoker = new InvokeHelper();
+        InsuServices Iis = new InsuServices();
+        AutoResizeForm asc = new AutoResizeForm();
+        DataTable dtExport;
+
+        public int insuInfoIndex = 0;/* 医保基础数据使用到的 */
+        public int idInfoIndex = 0;/* 医保基础数据使用到的 */
+        private int currentPageIndex = 0;
+        public JObject joSelectedInsuInfo;
+
+        public BasicData()
+        {
+            InitializeComponent();
+            rbgDirecType.SelectedIndex = 0;
+            rbgDirecType_C.SelectedIndex = 0;
+            rbSingleDown.Checked = true;
+            rbOnlyName.Checked = true;
+            rbgDirecType.ValueChanged += new UIRadioButtonGroup.OnValueChanged(this.rbgDirecType_ValueChanged);
+            pgDownload.PageChanged += pgDownload_PageChanged;
+            pgCenterDirect.PageChanged += pgCenterDirect_PageChanged;
+            Font fontbase1 = new Font("UTF-8", 8);
+            Font fontbase = new Font("UTF-8", 9);
+            rbgDirecType.SelectedIndex = 8;
+            rbAll.Checked = true;
+
+            asc.controllInitializeSize(this);
+            asc.controlAutoSize(this);
+
+            // 设置行政区划
+            TextCbd.Text = Global.inf.areaCode;
+
+        }
+
+        /// <summary>
+        /// Fills the active tab's grid and pager with one page from the insurance directory
+        /// service. Each failure shows a message box and never throws out of this method.
+        /// </summary>
+        private void queryInsuDirectory(int currentPage, int pageSize, int directoryType, int interfaceDr, string code)
+        {
+            try
+            {
+                string directoryCode = "";
+                string directoryName = "";
+                string code2 = "";
+                string elementValue = "";
+                string dosageForm = "";
+                string specifications = "";
+                string manufacturers = "";
+                UIDataGridView dgv;
+                UIPagination pg;
+                // The first tab filters only by code and name. The approval number, form, spec and
+                // maker fields are sent as empty strings there. The centre tab fills all of them
+                // from its own boxes.
+                if (tabControl1.SelectedIndex == 0)
+                {
+                    directoryCode = tbDirectoryCode.Text;
+                    directoryName = tbDircetoryName.Text;
+                    code2 = "";
+                    dgv = dgvDirectoy;
+                    pg = pgDownload;
+                }
+                else
+                {
+                    directoryName = tbCenterDirectoryFilter.Text;
+                    directoryCode = tbInsuCode.Text;
+                    dgv = dgvCenterDirectory;
+                    code2 = tbApprovalNO.Text;
+                    pg = pgCenterDirect;
+                    manufacturers = tbManufacturer.Text;
+                    dosageForm = tbDosageForm.Text;
+                    specifications = tbSpecifications.Text;
+                }
+                JObject SendJson = new JObject
+                {
+                    { "currentPage", currentPage},
+                    { "pageSize", pageSize },
+                    { "serviceCode",code},
+                    { "directoryType",directoryType},
+                    { "directoryCode", directoryCode},
+                    { "directoryName",directoryName},
+                    { "approvalNO",code2},
+                    { "dosageForm",dosageForm},
+                    { "specifications",specifications},
+                    { "manufacturers",manufacturers},
+                    { "directoryDr",interfaceDr}
+                };
+
+                JObject recv = mIS.getMIDirectoryByPagination(SendJson);
+
+                // A missing errorCode or result node throws a null reference, and the catch below
+                // reports it. The order of the checks matters: the error code first, then whether
+                // rows exist, then the total.
+                if (recv["errorCode"].ToString() != "0")
+                {
+                    MessageBox.Show("IRIS数据返回错误:" + recv["errorMessage"].ToString());
+                    return;
+                }
+                if (recv["result"]["rows"] == null)
+                {
+                    MessageBox.Show("该节点不存在");
+                    return;
+                }
+                // Only an empty total clears the grid. The earlier failure paths keep the rows
+                // from the previous query on screen.
+                if (recv["result"]["total"].ToString() == "0")
+                {
+                    MessageBox.Show("未查询到数据");
+                    dgv.DataSource = null;
+                    return;
+                }
+                DataTable dt = (DataTable)recv["result"]["rows"].ToObject(typeof(DataTable));
+                // The pager gets the server's overall count, not the number of rows on this page.
+                // With a total of 137 and a page size of 20, the current page shows 20 rows of
+                // 137.
+                int counts = int.Parse(recv["result"]["total"].ToString());
+                pg.TotalCount = counts;
+                pg.PageSize = pageSize;
+                dgv.DataSource = dt;
+                // The first column is locked against editing. Its identity is set by the server's
+                // row layout, not here.
+                dgv.Columns[0].ReadOnly = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("查询异常：" + ex.Message);
+            }
+        }
+        /// <summary>
+        /// directoryType is the 0-based radio index. Indices 3 to 7 share the diagnosis headers. A
+        /// value outside 0 to 20 gets no header text, but its column widths are still adapted.
+        /// </summary>
+        private void setHeaderTxt(int directoryType, UIDataGridView dgv)
+        {
+            FormSetter.GridViewSetter g = new FormSetter.GridViewSetter();
+            switch (directoryType)
+            {
+                case 0:
+                    //药品目录
+                    g.SetHeaderTextOfDrug(dgv);
+                    break;
+                case 1:
+                    //诊疗目录
+                    g.SetHeaderTextOfMedicalService(dgv);
+                    break;
+
+                case 2:
+                    //耗材目录
+                    g.SetHeaderTextOfMaterials(dgv);
+                    break;
+
+                case 3:
+                    //治挂中医病种
+                    g.SetHeaderTextOfDiagnose(dgv);
+                    break;
+                case 4:
+                    //治挂西医病种
+                    g.SetHeaderTextOfDiagnose(dgv);
+                    break;
+                case 5:
+                    //门诊慢特大病病种
+                    g.SetHeaderTextOfDiagnose(dgv);
+                    break;
+                case 6:
+                    //住院按病种疾病付费
+                    g.SetHeaderTextOfDiagnose(dgv);
+                    break;
+                case 7:
+                    //日间手术病种
+                    g.SetHeaderTextOfDiagnose(dgv);
+                    break;
+                case 8:
+                    //字典
+                    g.SetHeaderTextOfDictionary(dgv);
+                    break;
+                case 9:
+                    //中药材
+                    g.SetHeaderTextOfChineseMedicine(dgv);
+                    break;
+                case 10:
+                    //中药制剂
+                    g.SetHeaderTextOfPreparation(dgv);
+                    break;
+                case 11:
+                    //肿瘤形态
+                    g.SetHeaderTextOfTumorMorphology(dgv);
+                    break;
+
+                case 12:
+                    // 中医诊断
+                    g.GetChineseDiagnoseJsonByTxt(dgv);
+                    break;
+                case 13:
+                    // 中医证候
+                    g.GetTCMSyndromeJsonByTxt(dgv);
+                    break;
+                case 14:
+                    // 中医药民族药
+                    g.GetEthnicMedicineJsonByTxt(dgv);
+                    break;
+                case 15:
+                    // 医保目录
+                    g.GetMedInsuCatalogJsonByTxt(dgv);
+                    break;
+                case 16:
+                    // 医保目录对照
+                    g.GetMedInsuCorrespondencJsonByTxt(dgv);
+                    break;
+                case 17:
+                    // 医疗机构目录对照
+                    g.GetMedInstCorrespondencJsonByTxt(dgv);
+                    break;
+                case 18:
+                    // 医保机构、定点类型、定点机构、定点产品对应
+                    g.GetMedInsuFixedPriceJsonByTxt(dgv);
+                    break;
+                case 19:
+                    // 医保统筹定点与甲类自付比例对应
+                    g.GetMedInsuFirstPayProportionJsonByTxt(dgv);
+                    break;
+                case 20:
+                    // 医疗机构
+                    g.GetMedicalInstitutionJsonByTxt(dgv);
+                    break;
+            }
+            g.DatagridviewColumnWidthAdaptation(dgv);
+        }
+        /// <summary>
+        /// Chooses the service code from the selected directory type, then either runs the paged
+        /// directory query or calls an insurance trade directly.
+        /// </summary>
+        private void queryHISInsuDirectory(int directoryType, int pageIndex, int count, UIDataGridView dgv, int interfaceDr)
+        {
+            // Only the first tab changes this code, so a query from the centre tab always sends
+            // "09010042".
+            string code = "09010042";
+            if (tabControl1.SelectedIndex == 0)
+            {
+                if (rbgDirecType.SelectedIndex == 20)
+                {
+                    code = "090100XX";
+                }
+                else if (rbgDirecType.SelectedIndex == 8)
+                {
+                    code = "09010043";
+                }
+                else
+                {
+                    code = "09010042";
+                }
+                // Indices 0 to 13 are paged through queryInsuDirectory. Higher indices go straight
+                // to an insurance trade chosen by GetInput, and their results have a different
+                // shape.
+                if (rbgDirecType.SelectedIndex <= 13)
+                {
+                    // The service's directoryType is one more than the radio index: dictionary,
+                    // index 8, is sent as 9. setHeaderTxt below still takes the index itself.
+                    queryInsuDirectory(pageIndex, count, directoryType + 1, interfaceDr, code);
+                    setHeaderTxt(directoryType, dgv);
+                }
+                else
+                {
+                    dynamic input = GetInput(rbgDirecType.SelectedIndex, out TradeEnum teEnum);
+                    JObject result = cBus.InvokeMedicalInsuranceInquiry(teEnum, input);
+                    if (result["infcode"].ToString() == "0")
+                    {
+                        try
+                        {
+                            // The dgv argument is replaced here, so trade results always land in
+                            // the download grid and its pager, whatever grid the caller passed.
+                            dgv = dgvDirectoy;
+                            var newPage = pgDownload;
+                            DataTable ds;
+                            if (rbgDirecType.SelectedIndex == 20)
+                            {
+                                ds = (DataTable)result["output"]["medinsinfo"].ToObject(typeof(DataTable));
+                                if (result["output"]["medinsinfo"].ToString() == "")
+                                {
+                                    MessageBox.Show("查询成功,但返回结果集为空！");
+                                }
+                                // This trade returns no total, so the pager is fixed at 50 rows
+                                // and 50 per page, which gives one page.
+                                newPage.TotalCount = 50;
+                                newPage.PageSize = 50;
+                            }
+                            else
+                            {
+                                string totalPage = result["output"]["pages"].ToString();
+                                string totalCount = result["output"]["recordCounts"].ToString();
+                                ds = (DataTable)result["output"]["data"].ToObject(typeof(DataTable));
+                                // An empty result only shows a message. The table is still bound,
+                                // so the grid is replaced with an empty one.
+                                if (totalCount == "0")
+                                {
+                                    MessageBox.Show("查询成功,但返回结果集为空！");
+                                }
+                                newPage.TotalCount = int.Parse(totalCount);
+                                // The page size is read from the text box. Text that is not a
+                                // number makes int.Parse throw, and the catch below reports it
+                                // after the total has already been set.
+                                newPage.PageSize = int.Parse(TexBYSJL.Text);
+                            }
+                            dgv.DataSource = ds;
+                            dgv.Columns[0].ReadOnly = true;
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("查询异常：" + ex.Message);
+                        }
+                    }
+                    else
+                    {
+                        string errorMessage = "调用交易" + teEnum.GetCode() + "出现错误，请查看日志！";
+                        MessageBox.Show(errorMessage);
+                        // Returning here skips the column width adaptation at the end. Failures
+                        // inside queryInsuDirectory do not return from this method, so the
+                        // adaptation still runs after them.
+                        return;
+                    }
+                }
+            }
+            else
+            {
+                queryInsuDirectory(pageIndex, count, directoryType + 1, interfaceDr, code);
+                setHeaderTxt(directoryType, dgv);
+            }
+
+            FormSetter.GridViewSetter g = new FormSetter.GridViewSetter();
+            // This always adapts the centre grid, even when the rows were bound to the download
+            // grid.
+            g.DatagridviewColumnWidthAdaptation(dgvCenterDirectory);
+
+
+        }
+
+        private System.ComponentModel.IContainer components = null;
+        private TabControl tabControl1;
+        private TabPage tabPage1;
+        private TabPage tabPage2;
+        private Panel panel2;
+        private Panel panel1;
+        private UIPagination pgDownload;
+        private UIProcessBar uiProcessBar1;
+        private UIButton btnQuery;
+        private UIButton btnDownload;
+        private UIGroupBox uiGroupBox1;
+        private UITextBox tbVer;
+        private UIDataGridView dgvDirectoy;
+        private Panel panel7;
+        private UIContextMenuStrip cmsMapping;
+        private ToolStripMenuItem tsmiMapping;
+        private ToolStripMenuItem tsmiCancleMapping;
+        private ToolStripSeparator toolStripSeparator1;
+        private UISplitContainer uiSplitContainer1;
+        private Panel panel3;
+        private Panel panel5;
+        private UIButton btnQueryHISDirectory;
+        private UITextBox tbHISDirectoryFilter;
+        private UIPagination pgHISDirect;
+        private Panel panel4;
+        private Panel panel6;
+        private UIButton btnQueryCenterDirectory;
+        private UITextBox tbCenterDirectoryFilter;
+        private UIPagination pgCenterDirect;
+        private UIGroupBox uiGroupBox2;
+        private UITextBox tbDircetoryName;
+        private UITextBox tbDirectoryCode;
+        private UIRadioButton rbAutoDown;
+        private UIRadioButton rbSingleDown;
+        private UIPanel uiPanel3;
+        private UIRadioButtonGroup rbgDirecType_C;
+        private UIRadioButton rbAll;
+        private UIRadioButton rbNoMaped;
+        private UIRadioButton rbMaped;
+        private UIDataGridView dgvCenterDirectory;
+        private UIDataGridView dgvHISDirectory;
+        private ToolStripMenuItem ToolStripMenuItem_Upload;
+        private UITextBox tbInsuCode;
+        private UIGroupBox uiGroupBox5;
+        private UITextBox tbDicType;
+        private UITextBox tbDicDate;
+        private UIButton btAddDir;
+        private UIContextMenuStrip cmsUpdateAuxInfo;
+        private ToolStripMenuItem tsmiSingleUpdateAuxInfo;
+        private ToolStripMenuItem tsmiUpdateCellingPrice;
+        private UIButton btEditDir;
+        private UITextBox tbApprovalNO;
+        private UITextBox uiTextBox1;
+        private UIGroupBox uiGroupBox3;
+        private UITextBox TexYYMC;
+        private UITextBox TexBYSJL;
+        private UITextBox TexDQYS;
+        private UITextBox TexDate;
+        private UIButton btnExit;
+        private UIButton uiButton1;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+        private ToolStripMenuItem ToolStripMenuItem_CancelUpload;
+        private UIRadioButtonGroup rbgDirecType;
+        private UITextBox uiTextBox2;
+        private UITextBox tbSpecifications;
+        private UITextBox uiTextBox6;
+        private UITextBox tbDosageForm;
+        private UITextBox uiTextBox4;
+        private UITextBox tbManufacturer;
+        private UITextBox uiTextBox8;
+        private UITextBox uiTextBox3;
+        private UITextBox uiTextBox5;
+        private UILabel LabExplain;
+        private UITextBox txtSpecFilter;
+        private UIButton btSignIn;
+        private UITextBox TextCbd;
+        private UIContextMenuStrip uiContextMenuStrip1;
+        private UIButton btTripMenu;
+        private ToolStripMenuItem tsmExportAllMappedData;
+        private ToolStripMenuItem tsmExportMappedDataByLeft;
+        private ToolStripMenuItem tsmUploadAllMappedData;
+        private ToolStripMenuItem tsmCancelAllUploadedData;
+        private ToolStripMenuItem tsmUpdateAllMapped;
+        private ToolStripMenuItem tsmUpdateCellPriceOfAllMapped;
+        private ToolStripMenuItem tsmUpdateLevelTypeOfAllMappedData;
+        private ToolStripMenuItem tsmSingleUpdateInsuInfo;
+        private UIRadioButton rbOnlyName;
+        private UIRadioButton rbBoth;
+        private UIRadioButton rbOnlyApprNO;
+
+    }
+}
