@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
-using GlobalVariable;
 using DordaVik.FormSetter;
 
 namespace DordaVik.FormSetter

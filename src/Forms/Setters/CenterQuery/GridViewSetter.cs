@@ -2,13 +2,7 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
-using GlobalVariable;
 using DordaVik.FormSetter;
-using WebServiceProxy;
-using HIS.IRIS.WebServiceProxy;
-using DordaVik.WebAPIFactory.SouthAPI;
-using DordaVik.BusinessInterface;
-using DordaVik.Service;
 using DordaVik.Business;
 
 namespace DordaVik.Forms.Setters.CenterQuery

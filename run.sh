@@ -1,0 +1,28 @@
+#!/usr/bin/env bash
+# Builds DordaVik and the two stand-in servers, starts the servers on 127.0.0.1 (at the ports
+# of DordaVik.exe.config; the centre with its own paasid and secret), then runs `mono DordaVik.exe` with the given arguments, or
+# reads commands from standard input. Stops the servers when it ends.
+set -e
+cd "$(dirname "$0")"
+for p in src stubs/CenterServer stubs/IrisServer; do
+  dotnet build -nologo -v q "$p" >/dev/null
+done
+exe=src/bin/Debug/net48/DordaVik.exe
+setting() { sed -n "s/.*key=\"$1\" value=\"\([^\"]*\)\".*/\1/p" "$exe.config"; }
+port() { setting "$1" | sed 's#.*:\([0-9]*\)/*$#\1#'; }
+mkdir -p .run
+mono stubs/CenterServer/bin/Debug/net48/CenterServer.exe --port "$(port centerURL)" \
+  --paasid dordavik --secret dordavik-secret >.run/center.log 2>&1 &
+center=$!
+mono stubs/IrisServer/bin/Debug/net48/IrisServer.exe --port "$(port irisURL)" --db .run/iris.db >.run/iris.log 2>&1 &
+iris=$!
+trap 'kill $center $iris 2>/dev/null' EXIT
+for log in .run/center.log .run/iris.log; do
+  for i in $(seq 50); do [ -s "$log" ] && break; sleep 0.2; done
+done
+export MONO_IOMAP=all
+if [ -n "$DISPLAY" ]; then
+  mono "$exe" "$@"
+else
+  xvfb-run -a mono "$exe" "$@"
+fi

@@ -1,0 +1,43 @@
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using Newtonsoft.Json.Linq;
+using DordaVik.Helper;
+using DordaVik.Variables;
+
+namespace DordaVik.Business
+{
+    /// <summary>
+    /// 医保中心业务
+    /// </summary>
+    public class CenterBusiness
+    {
+        InvokeHelper invoker = new InvokeHelper();
+
+        /// <summary>
+        /// 签到(9001)，签到编号存入 Global.curEvt.signno；joRtn 为中心返回
+        /// </summary>
+        public int signIn(out JObject joRtn)
+        {
+            JObject joSignIn = new JObject();
+            joSignIn.Add("opter_no", Global.user.ID);
+            joSignIn.Add("mac", NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .Select(n => n.GetPhysicalAddress().ToString()).FirstOrDefault() ?? "");
+            joSignIn.Add("ip", Dns.GetHostAddresses(Dns.GetHostName())
+                .Where(a => a.AddressFamily == AddressFamily.InterNetwork)
+                .Select(a => a.ToString()).FirstOrDefault() ?? "127.0.0.1");
+            JObject joInput = new JObject();
+            joInput.Add("signIn", joSignIn);
+            joRtn = invoker.invokeCenterService(TradeEnum.SignIn, joInput);
+            if (JsonHelper.parseCenterRtnValue(joRtn, out string errMsg) != 0)
+            {
+                joRtn["err_msg"] = errMsg;
+                return -1;
+            }
+            Global.curEvt.signno = JsonHelper.getDestValue(joRtn, "output.signinoutb.sign_no");
+            return 0;
+        }
+    }
+}

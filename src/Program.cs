@@ -1,0 +1,95 @@
+using System;
+using System.Configuration;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using DordaVik.Business;
+using DordaVik.Variables;
+
+namespace DordaVik
+{
+    /// <summary>
+    /// 启动：读取配置后执行操作，每行 "操作名 [json]"，结果输出为一行 JSON；带参数时只执行该操作
+    /// </summary>
+    static class Program
+    {
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Console.OutputEncoding = new System.Text.UTF8Encoding(false);
+            loadSettings();
+            if (args.Length > 0)
+            {
+                Console.WriteLine(execute(string.Join(" ", args)));
+                return;
+            }
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                if (line.Trim() != "") Console.WriteLine(execute(line));
+            }
+        }
+
+        static void loadSettings()
+        {
+            var s = ConfigurationManager.AppSettings;
+            Global.curEvt.URL = s["centerURL"];
+            Global.curEvt.irisURL = s["irisURL"];
+            Global.inf.hospitalNO = s["hospitalNO"];
+            Global.inf.hospitalName = s["hospitalName"];
+            Global.inf.areaCode = s["areaCode"];
+            Global.inf.hospitalDr = int.Parse(s["hospitalDr"]);
+            Global.inf.interfaceDr = int.Parse(s["interfaceDr"]);
+            Global.inf.hisHospitalDr = s["hisHospitalDr"];
+            Global.inf.passid = s["passid"];
+            Global.inf.apiSecretKey = s["apiSecretKey"];
+            Global.inf.centerInvokeType = s["centerInvokeType"];
+            Global.user.ID = s["operatorID"];
+            Global.user.name = s["operatorName"];
+        }
+
+        /// <summary>
+        /// 执行一行命令，返回结果 JSON
+        /// </summary>
+        static string execute(string line)
+        {
+            line = line.Trim();
+            int space = line.IndexOf(' ');
+            string operation = space < 0 ? line : line.Substring(0, space);
+            CallResult cr;
+            try
+            {
+                JObject input = space < 0 ? new JObject() : JObject.Parse(line.Substring(space + 1));
+                cr = run(operation, input);
+            }
+            catch (Exception ex)
+            {
+                Global.writeLog("Program.execute", line, ex.ToString());
+                cr = new CallResult(-1, ex.Message, "");
+            }
+            JObject jo = new JObject();
+            jo.Add("code", cr.Code);
+            jo.Add("errMsg", cr.ErrMsg);
+            try
+            {
+                jo.Add("data", JToken.Parse(cr.Data));
+            }
+            catch (JsonException)
+            {
+                jo.Add("data", cr.Data);
+            }
+            return jo.ToString(Formatting.None);
+        }
+
+        static CallResult run(string operation, JObject input)
+        {
+            Global.operationType = operation;
+            switch (operation)
+            {
+                case "SignIn":
+                    return new SignInProcess().Process(input);
+                default:
+                    return new CallResult(-1, "不支持的操作:" + operation, "");
+            }
+        }
+    }
+}

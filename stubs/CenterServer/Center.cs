@@ -1,0 +1,121 @@
+// Stands in for the national medical-insurance centre's business side: the seed data it holds,
+// what it records, and one handler per trade number (infno).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace DordaVik.Stubs
+{
+    class Center
+    {
+        // Seed data (insured persons, catalogues) read from seed.json.
+        public readonly JArray persons;
+        public readonly JArray catalogue;
+
+        // What the centre records as trades arrive.
+        public readonly List<JObject> signIns = new List<JObject>();
+
+        // infno -> handler(envelope, input) returning "output"; a handler throws to answer infcode -1.
+        readonly Dictionary<string, Func<JObject, JObject, JObject>> trades;
+
+        static readonly Random rnd = new Random();
+        static int counter;     // reply ids
+        static int signCounter; // sign numbers
+
+        public Center(string seedFile)
+        {
+            JObject seed = JObject.Parse(File.ReadAllText(seedFile));
+            persons = seed["persons"] as JArray ?? new JArray();
+            catalogue = seed["catalogue"] as JArray ?? new JArray();
+
+            trades = new Dictionary<string, Func<JObject, JObject, JObject>>
+            {
+                { "9001", SignIn },   // 签到
+            };
+        }
+
+        /// <summary>
+        /// Parses the envelope, runs the trade named by infno and wraps its output in the common reply.
+        /// </summary>
+        public JObject Dispatch(string body)
+        {
+            JObject env;
+            try { env = JObject.Parse(body); }
+            catch (JsonException ex) { return Reply(-1, "请求报文不是有效的JSON:" + ex.Message, null); }
+
+            string infno = (string)env["infno"];
+            if (string.IsNullOrEmpty(infno))
+                return Reply(-1, "缺少交易编号infno", null);
+
+            Func<JObject, JObject, JObject> trade;
+            if (!trades.TryGetValue(infno, out trade))
+                return Reply(-1, "不支持的交易编号:" + infno, null);
+
+            try
+            {
+                JObject input = env["input"] as JObject ?? new JObject();
+                return Reply(0, "", trade(env, input));
+            }
+            catch (Exception ex)
+            {
+                return Reply(-1, "交易" + infno + "失败:" + ex.Message, null);
+            }
+        }
+
+        /// <summary>The centre's common reply.</summary>
+        public static JObject Reply(int infcode, string errMsg, JObject output)
+        {
+            string now = DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            JObject jo = new JObject();
+            jo["infcode"] = infcode;
+            jo["inf_refmsgid"] = "H00000" + now + Interlocked.Increment(ref counter).ToString("D6");
+            jo["refmsg_time"] = now;
+            jo["respond_time"] = DateTime.Now.ToString("yyyyMMddHHmmssfff");
+            jo["err_msg"] = errMsg;
+            jo["output"] = output;
+            return jo;
+        }
+
+        // Returns the named string field of o, or throws with a message naming it.
+        static string Required(JObject o, string field)
+        {
+            string v = o == null ? null : (string)o[field];
+            if (string.IsNullOrEmpty(v))
+                throw new Exception("入参" + field + "不能为空");
+            return v;
+        }
+
+        #region trades
+
+        // 9001 签到: input {signIn:{opter_no, mac, ip}} -> output {signinoutb:{sign_time, sign_no}}
+        JObject SignIn(JObject env, JObject input)
+        {
+            JObject signIn = input["signIn"] as JObject;
+            string opterNo = Required(signIn, "opter_no");
+
+            DateTime now = DateTime.Now;
+            string signNo;
+            lock (rnd)
+                signNo = now.ToString("yyyyMMddHHmmss") + Interlocked.Increment(ref signCounter).ToString("D6") + rnd.Next(0, 10000).ToString("D4");
+
+            JObject record = new JObject();
+            record["sign_no"] = signNo;
+            record["sign_time"] = now.ToString("yyyy-MM-dd HH:mm:ss");
+            record["opter_no"] = opterNo;
+            record["mac"] = (string)signIn["mac"];
+            record["ip"] = (string)signIn["ip"];
+            record["fixmedins_code"] = (string)env["fixmedins_code"];
+            signIns.Add(record);
+
+            JObject outb = new JObject();
+            outb["sign_time"] = record["sign_time"];
+            outb["sign_no"] = signNo;
+            return new JObject { { "signinoutb", outb } };
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,1 @@
+-- Stands in for the IRIS platform's starting data (run once after schema.sql). Empty for now.
