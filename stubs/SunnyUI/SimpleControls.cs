@@ -1,0 +1,59 @@
+// Stand-in for the SunnyUI control library (Sunny.UI.dll): the controls DordaVik only styles.
+// Each is the matching WinForms control plus the cosmetic properties the designer files set.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Sunny.UI
+{
+    public class UIButton : Button
+    {
+        public Font TipsFont { get; set; }
+        public Rectangle ZoomScaleRect { get; set; }
+    }
+
+    public class UILabel : Label
+    {
+        public Rectangle ZoomScaleRect { get; set; }
+    }
+
+    public class UIPanel : Panel
+    {
+        public ContentAlignment TextAlignment { get; set; }
+        public Rectangle ZoomScaleRect { get; set; }
+    }
+
+    public class UIGroupBox : GroupBox
+    {
+        public ContentAlignment TextAlignment { get; set; }
+        public Rectangle ZoomScaleRect { get; set; }
+    }
+
+    public class UISplitContainer : SplitContainer
+    {
+        public Rectangle ZoomScaleRect { get; set; }
+    }
+
+    public class UITabControl : TabControl
+    {
+        public string MainPage { get; set; }
+        public Font TipsFont { get; set; }
+        public Rectangle ZoomScaleRect { get; set; }
+    }
+
+    public class UIContextMenuStrip : ContextMenuStrip
+    {
+        public Rectangle ZoomScaleRect { get; set; }
+    }
+
+    public class UIComboBox : ComboBox
+    {
+    }
+
+    public class UIRichTextBox : RichTextBox
+    {
+        public Color FillColor { get; set; }
+        public bool ShowText { get; set; }
+        public ContentAlignment TextAlignment { get; set; }
+        public Rectangle ZoomScaleRect { get; set; }
+    }
+}
