@@ -93,7 +93,7 @@ namespace DordaVik.Variables
         public string insuplc_name = "";
         public string mdtrtID = "";
         public string adm_Dr = "";
-        public string admType = "";
+        public int admType;
         public string medType = "";
         public string payOrdId = "";
         public string ecToken = "";
