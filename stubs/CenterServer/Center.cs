@@ -17,6 +17,8 @@ namespace DordaVik.Stubs
 
         // What the centre records as trades arrive.
         public readonly List<JObject> signIns = new List<JObject>();
+        // Visits by mdtrt_id, from 2201; later trades add fees and settlements to them.
+        public readonly Dictionary<string, JObject> visits = new Dictionary<string, JObject>();
 
         // infno -> handler(envelope, input) returning "output"; a handler throws to answer infcode -1.
         readonly Dictionary<string, Func<JObject, JObject, JObject>> trades;
@@ -24,6 +26,7 @@ namespace DordaVik.Stubs
         static readonly Random rnd = new Random();
         static int counter;     // reply ids
         static int signCounter; // sign numbers
+        static int visitCounter; // mdtrt_id
 
         public Center(string seedFile)
         {
@@ -34,6 +37,7 @@ namespace DordaVik.Stubs
             trades = new Dictionary<string, Func<JObject, JObject, JObject>>
             {
                 { "9001", SignIn },   // 签到
+                { "2201", Register }, // 门诊挂号
             };
         }
 
@@ -114,6 +118,44 @@ namespace DordaVik.Stubs
             outb["sign_time"] = record["sign_time"];
             outb["sign_no"] = signNo;
             return new JObject { { "signinoutb", outb } };
+        }
+
+        // The seed person with this psn_no, or throws.
+        JObject Person(string psnNo)
+        {
+            foreach (JObject p in persons)
+                if ((string)p["psn_no"] == psnNo) return p;
+            throw new Exception("人员编号" + psnNo + "不存在");
+        }
+
+        // The recorded visit with this mdtrt_id, or throws.
+        public JObject Visit(string mdtrtId)
+        {
+            JObject visit;
+            if (string.IsNullOrEmpty(mdtrtId) || !visits.TryGetValue(mdtrtId, out visit))
+                throw new Exception("就诊ID" + mdtrtId + "不存在");
+            return visit;
+        }
+
+        // 2201 门诊挂号: input {data:{psn_no, insutype, begntime, mdtrt_cert_type, mdtrt_cert_no, ipt_otp_no,
+        // atddr_no, dr_name, dept_code, dept_name, caty}} -> output {data:{mdtrt_id, psn_no, ipt_otp_no, exp_content}}
+        JObject Register(JObject env, JObject input)
+        {
+            JObject data = input["data"] as JObject;
+            string psnNo = Required(data, "psn_no");
+            Person(psnNo);
+            string iptOtpNo = Required(data, "ipt_otp_no");
+            foreach (JObject v in visits.Values)
+                if ((string)v["ipt_otp_no"] == iptOtpNo && (string)v["vali_flag"] == "1")
+                    throw new Exception("门诊号" + iptOtpNo + "已挂号");
+
+            string mdtrtId = DateTime.Now.ToString("yyyyMMdd") + Interlocked.Increment(ref visitCounter).ToString("D8");
+            JObject visit = (JObject)data.DeepClone();
+            visit["mdtrt_id"] = mdtrtId;
+            visit["fixmedins_code"] = (string)env["fixmedins_code"];
+            visit["vali_flag"] = "1";
+            visits[mdtrtId] = visit;
+            return new JObject { { "data", new JObject { { "mdtrt_id", mdtrtId }, { "psn_no", psnNo }, { "ipt_otp_no", iptOtpNo }, { "exp_content", "" } } } };
         }
 
         #endregion
