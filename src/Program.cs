@@ -87,9 +87,22 @@ namespace DordaVik
             {
                 case "SignIn":
                     return new SignInProcess().Process(input);
+                case "IPSettlement":
+                    return hisReturn(new IPSettlementService().Charge(operation, input));
+                case "IPSettlementCancel":
+                    return hisReturn(new IPSettlementService().DisCharge(input));
                 default:
                     return new CallResult(-1, "不支持的操作:" + operation, "");
             }
+        }
+
+        /// <summary>
+        /// 服务返回给HIS的 {errorCode, errorMessage, result} 转为 CallResult
+        /// </summary>
+        static CallResult hisReturn(string rtn)
+        {
+            JObject jo = JObject.Parse(rtn);
+            return new CallResult((int)jo["errorCode"], (string)jo["errorMessage"], rtn);
         }
     }
 }

@@ -88,7 +88,15 @@ namespace DordaVik
         /// <summary>药品库存查询</summary>
         RxDrugQuery = 7109,
         /// <summary>签到</summary>
-        SignIn = 9001
+        SignIn = 9001,
+        /// <summary>住院预结算</summary>
+        InpatientPreSettlement = 2303,
+        /// <summary>住院结算</summary>
+        InpatientSettlement = 2304,
+        /// <summary>住院结算撤销</summary>
+        InpatientSettlementCancel = 2305,
+        /// <summary>出院办理</summary>
+        InpatientExit = 2402
     }
 
     public static class TradeEnumExtension

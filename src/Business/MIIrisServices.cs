@@ -45,5 +45,66 @@ namespace DordaVik.Business
             signNo = ja[ja.Count - 1]["SignNo"].ToString();
             return true;
         }
+
+        /// <summary>
+        /// 保存住院结算记录(09010300)，setlinfo 为中心的结算信息
+        /// </summary>
+        public int saveIPSettlement(JObject setlinfo, out string errMsg)
+        {
+            JObject joParam = new JObject();
+            joParam.Add("HospitalDr", Global.inf.hospitalDr);
+            joParam.Add("InterfaceDr", Global.inf.interfaceDr);
+            joParam.Add("MdtrtID", setlinfo.getDestValue("mdtrt_id"));
+            joParam.Add("PsnNo", setlinfo.getDestValue("psn_no"));
+            joParam.Add("PsnName", setlinfo.getDestValue("psn_name"));
+            joParam.Add("SetlID", setlinfo.getDestValue("setl_id"));
+            joParam.Add("Insutype", setlinfo.getDestValue("insutype"));
+            joParam.Add("MedfeeSumamt", setlinfo.getDestValue("medfee_sumamt"));
+            joParam.Add("FundPaySumamt", setlinfo.getDestValue("fund_pay_sumamt"));
+            joParam.Add("AcctPay", setlinfo.getDestValue("acct_pay"));
+            joParam.Add("PsnCashPay", setlinfo.getDestValue("psn_cash_pay"));
+            joParam.Add("SetlTime", setlinfo.getDestValue("setl_time"));
+            joParam.Add("SetlInfo", setlinfo.ToString(Newtonsoft.Json.Formatting.None));
+            joParam.Add("UserID", Global.user.ID);
+            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010300", joParam).ToString(), "保存住院结算记录");
+            return JsonHelper.parseIrisRtnValue(joRtn, out errMsg);
+        }
+
+        /// <summary>
+        /// 就诊的有效住院结算记录(09010301)；有则 outParam 为该记录，否则返回 -1 和原因
+        /// </summary>
+        public int getIPSettlement(string mdtrtID, out string outParam)
+        {
+            JObject joParam = new JObject();
+            joParam.Add("HospitalDr", Global.inf.hospitalDr);
+            joParam.Add("MdtrtID", mdtrtID);
+            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010301", joParam).ToString(), "查询住院结算记录");
+            if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0)
+            {
+                return -1;
+            }
+            if (!(joRtn["result"]["data"] is JArray ja) || ja.Count == 0)
+            {
+                outParam = "就诊" + mdtrtID + "没有有效的结算记录";
+                return -1;
+            }
+            outParam = ja[ja.Count - 1].ToString();
+            return 0;
+        }
+
+        /// <summary>
+        /// 住院结算记录标为已撤销(09010302)，记下撤销的结算ID
+        /// </summary>
+        public int cancelIPSettlement(string setlID, string cancelSetlID, out string errMsg)
+        {
+            JObject joParam = new JObject();
+            joParam.Add("HospitalDr", Global.inf.hospitalDr);
+            joParam.Add("SetlID", setlID);
+            joParam.Add("CancelSetlID", cancelSetlID);
+            joParam.Add("CancelTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            joParam.Add("CancelUserID", Global.user.ID);
+            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010302", joParam).ToString(), "作废住院结算记录");
+            return JsonHelper.parseIrisRtnValue(joRtn, out errMsg);
+        }
     }
 }

@@ -11,3 +11,26 @@ CREATE TABLE BS_MedInsuSignInRecord (
     SignTime    VARCHAR(19),
     UserID      VARCHAR(50)
 );
+
+-- 医保住院结算记录（中心 2304 的结算信息；撤销 2305 后 ValiFlag 为 0）
+CREATE TABLE BS_MedInsuIPSettlement (
+    ID            INTEGER PRIMARY KEY AUTOINCREMENT,
+    HospitalDr    INTEGER,
+    InterfaceDr   INTEGER,
+    MdtrtID       VARCHAR(50),
+    PsnNo         VARCHAR(50),
+    PsnName       VARCHAR(50),
+    SetlID        VARCHAR(50),
+    Insutype      VARCHAR(10),
+    MedfeeSumamt  VARCHAR(20),
+    FundPaySumamt VARCHAR(20),
+    AcctPay       VARCHAR(20),
+    PsnCashPay    VARCHAR(20),
+    SetlTime      VARCHAR(19),
+    SetlInfo      TEXT,          -- 中心返回的 setlinfo
+    UserID        VARCHAR(50),
+    ValiFlag      VARCHAR(1) DEFAULT '1',
+    CancelSetlID  VARCHAR(50),
+    CancelTime    VARCHAR(19),
+    CancelUserID  VARCHAR(50)
+);

@@ -1,0 +1,39 @@
+using DordaVik.Helper;
+using DordaVik.Variables;
+using Newtonsoft.Json.Linq;
+
+namespace DordaVik.Business
+{
+    /// <summary>
+    /// 出院结算：结算入参取调用方的 settlement，中心的结算信息存入医保平台
+    /// </summary>
+    class IPSettlementProcess : AbstractProcess
+    {
+        public IPSettlementProcess(JObject joInput)
+        {
+            OrginalInput = joInput;
+        }
+
+        public override CallResult Process(JObject joDscg)
+        {
+            JObject jsonInput = JObject.Parse(JsonHelper.getDestValue(OrginalInput, "settlement"));
+            jsonInput["psn_no"] = Global.pat.psn_no;
+            jsonInput["mdtrt_id"] = Global.pat.mdtrtID;
+            jsonInput["mdtrt_cert_type"] = Global.pat.mdtrtcertType;
+            jsonInput["mdtrt_cert_no"] = Global.pat.mdtrtcertNO;
+            JObject jo1 = new JObject();
+            jo1.Add("data", jsonInput);
+            JObject jobj2 = invoker.invokeCenterService(TradeEnum.InpatientSettlement, jo1);
+            if (JsonHelper.parseCenterRtnValue(jobj2, out outParam) != 0)
+            {
+                return Exception(-1, "出院结算", outParam);
+            }
+            JObject jsonSetlinfo = JObject.Parse(JsonHelper.getDestValue(jobj2, "output.setlinfo"));
+            if (mIS.saveIPSettlement(jsonSetlinfo, out outParam) != 0)
+            {
+                return Exception(-1, "保存结算信息", outParam);
+            }
+            return IrisReturn("结算成功", jsonSetlinfo);
+        }
+    }
+}
