@@ -45,5 +45,15 @@ namespace DordaVik.Business
             signNo = ja[ja.Count - 1]["SignNo"].ToString();
             return true;
         }
+
+        /// <summary>
+        /// 本院的医保接口列表(09010600)，result.data 为接口记录
+        /// </summary>
+        public JObject getInterface()
+        {
+            JObject joParam = new JObject();
+            joParam.Add("HospitalDr", Global.inf.hospitalDr);
+            return invoker.invokeInsuService(JsonHelper.setIrisInpar("09010600", joParam).ToString(), "查询医保接口列表");
+        }
     }
 }

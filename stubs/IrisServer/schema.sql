@@ -11,3 +11,27 @@ CREATE TABLE BS_MedInsuSignInRecord (
     SignTime    VARCHAR(19),
     UserID      VARCHAR(50)
 );
+
+-- 医保接口（本院各医保接口的配置）
+CREATE TABLE BS_MedInsuInterface (
+    ID            INTEGER PRIMARY KEY AUTOINCREMENT,
+    HospitalDr    INTEGER,
+    InterfaceID   VARCHAR(50),
+    InterfaceName VARCHAR(100),
+    HospitalNO    VARCHAR(50),
+    HospitalLevel VARCHAR(10),
+    CenterURL     VARCHAR(200),
+    CenterURL2    VARCHAR(200),
+    DLLName       VARCHAR(100),
+    AreaCode      VARCHAR(10),
+    UseFlag       VARCHAR(1)
+);
+
+-- 医保字典（按接口、字典类别，code 与 name）
+CREATE TABLE BS_MedInsuDictionary (
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    InterfaceDr INTEGER,
+    DicType     VARCHAR(50),
+    code        VARCHAR(50),
+    name        VARCHAR(100)
+);

@@ -9,7 +9,7 @@ namespace DordaVik.Forms.GetInsuCode
 {
     /// <summary>
     /// Keyword lookup dialog. The host fills dt from its GetData handler, and a double-click
-    /// returns the picked row through code and name.
+    /// or OK returns the picked row through code and name.
     /// </summary>
     public class CodeGetter : Form
     {
@@ -78,7 +78,7 @@ namespace DordaVik.Forms.GetInsuCode
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-
+            SelectAdmIndex();
         }
 
         private void dbAdmdvs_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
