@@ -106,5 +106,15 @@ namespace DordaVik.Business
             JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010302", joParam).ToString(), "作废住院结算记录");
             return JsonHelper.parseIrisRtnValue(joRtn, out errMsg);
         }
+
+        /// <summary>
+        /// 本院的医保接口列表(09010600)，result.data 为接口记录
+        /// </summary>
+        public JObject getInterface()
+        {
+            JObject joParam = new JObject();
+            joParam.Add("HospitalDr", Global.inf.hospitalDr);
+            return invoker.invokeInsuService(JsonHelper.setIrisInpar("09010600", joParam).ToString(), "查询医保接口列表");
+        }
     }
 }
