@@ -20,6 +20,13 @@ trap 'kill $center $iris 2>/dev/null' EXIT
 for log in .run/center.log .run/iris.log; do
   for i in $(seq 50); do [ -s "$log" ] && break; sleep 0.2; done
 done
+# Printing goes to the default printer: CUPS with the cups-pdf queue "PDF" (bills land in ~/PDF).
+if command -v cupsd >/dev/null; then
+  pgrep -x cupsd >/dev/null || cupsd
+  for i in $(seq 50); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.2; done
+  lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+  lpstat -d 2>/dev/null | grep -q ': PDF$' || lpadmin -d PDF
+fi
 export MONO_IOMAP=all
 if [ -n "$DISPLAY" ]; then
   mono "$exe" "$@"

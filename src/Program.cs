@@ -45,6 +45,20 @@ namespace DordaVik
             Global.inf.centerInvokeType = s["centerInvokeType"];
             Global.user.ID = s["operatorID"];
             Global.user.name = s["operatorName"];
+            // 操作员会话：IRIS 请求的 session
+            JObject joSession = new JObject();
+            joSession.Add("userID", Global.user.ID);
+            joSession.Add("locID", s["locID"]);
+            joSession.Add("groupID", s["groupID"]);
+            joSession.Add("hospID", Global.inf.hisHospitalDr);
+            joSession.Add("sessionID", "");
+            joSession.Add("hospCode", Global.inf.hospitalNO);
+            joSession.Add("language", "");
+            joSession.Add("hostName", Environment.MachineName);
+            joSession.Add("ipv4", "");
+            joSession.Add("ipv6", "");
+            joSession.Add("mac", "");
+            Global.curEvt.jaSession.Add(joSession);
         }
 
         /// <summary>
@@ -87,6 +101,26 @@ namespace DordaVik
             {
                 case "SignIn":
                     return new SignInProcess().Process(input);
+                case "ReadCard":
+                    return new ReadCardProcess().Process(input);
+                case "RegisterOP":
+                    return new ReadPatientProcess().Process(input);
+                case "OPAdmUpload":
+                    return new OPAdmUploadProcess().Process(input);
+                case "OPFeeUpload":
+                    return new OPFeeUploadProcess().Process(input);
+                case "OPFeeUploadCancel":
+                    return new OPFeeUploadCancelProcess().Process(input);
+                case "OPPreSettlement":
+                    return new OPPreSettlementProcess().Process(input);
+                case "OPSettlement":
+                    return new OPSettlementProcess().Process(input);
+                case "HistoryPrescriptionQuery":
+                    return new OtherQueryProcess(TradeEnum.HistoryPrescriptionQuery).Process(input);
+                case "SettleBillPrint":
+                    return new SettleBillPrintProcess().Process(input);
+                case "IdentityVerify":
+                    return new IdentityVerifyProcess().Process(input);
                 default:
                     return new CallResult(-1, "不支持的操作:" + operation, "");
             }

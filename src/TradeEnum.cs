@@ -88,7 +88,9 @@ namespace DordaVik
         /// <summary>药品库存查询</summary>
         RxDrugQuery = 7109,
         /// <summary>签到</summary>
-        SignIn = 9001
+        SignIn = 9001,
+        /// <summary>门诊结算</summary>
+        OutpatientSettlement = 2207
     }
 
     public static class TradeEnumExtension

@@ -39,5 +39,18 @@ namespace DordaVik.Business
             Global.curEvt.signno = JsonHelper.getDestValue(joRtn, "output.signinoutb.sign_no");
             return 0;
         }
+
+        /// <summary>
+        /// 撤销本次就诊全部未结算的费用明细(chrg_bchno 0000)；outParam 为中心的错误信息
+        /// </summary>
+        public int cancleFeeUpload(TradeEnum trade, out string outParam)
+        {
+            JObject joData = new JObject();
+            joData.Add("mdtrt_id", Global.pat.mdtrtID);
+            joData.Add("chrg_bchno", "0000");
+            joData.Add("psn_no", Global.pat.psn_no);
+            JObject joRtn = invoker.invokeCenterService(trade, new JObject { { "data", joData } });
+            return JsonHelper.parseCenterRtnValue(joRtn, out outParam);
+        }
     }
 }

@@ -1,3 +1,7 @@
+using Newtonsoft.Json.Linq;
+using DordaVik.Helper;
+using DordaVik.Variables;
+
 namespace DordaVik.Business
 {
     /// <summary>
@@ -5,5 +9,65 @@ namespace DordaVik.Business
     /// </summary>
     public class HisIrisServices
     {
+        InvokeHelper invoker = new InvokeHelper();
+
+        /// <summary>
+        /// HIS 本次就诊(Global.pat.adm_Dr)的门诊费用明细(09010200)，字段同费用上传(2204)的 feedetail
+        /// </summary>
+        public int getOPFeeDetail(out JArray jaFee, out string errMsg)
+        {
+            JObject joParam = new JObject();
+            joParam.Add("AdmDr", Global.pat.adm_Dr);
+            joParam.Add("MdtrtID", Global.pat.mdtrtID);
+            joParam.Add("PsnNo", Global.pat.psn_no);
+            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010200", joParam).ToString(), "获取HIS门诊费用明细");
+            jaFee = joRtn.SelectToken("result.data") as JArray;
+            return JsonHelper.parseIrisRtnValue(joRtn, out errMsg);
+        }
+
+        /// <summary>
+        /// 预结算信息返回给HIS(09010204)：预结算入参与中心的 setlinfo
+        /// </summary>
+        public int preSettlement(JObject joInput, JObject joSetlinfo, out string errMsg)
+        {
+            JObject joParam = (JObject)joSetlinfo.DeepClone();
+            joParam["AdmDr"] = Global.pat.adm_Dr;
+            joParam["chrg_bchno"] = joInput["chrg_bchno"];
+            joParam["Setlinfo"] = joSetlinfo.ToString(Newtonsoft.Json.Formatting.None);
+            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010204", joParam).ToString(), "返回预结算信息给HIS");
+            return JsonHelper.parseIrisRtnValue(joRtn, out errMsg);
+        }
+
+        /// <summary>
+        /// 结算金额勾稽关系：总额 = 基金支付 + 个人负担 + 医院负担，个人负担 = 个人账户 + 现金；
+        /// joSumFee 为各项汇总金额
+        /// </summary>
+        public int sumInsuRtnSettlInfo(JObject joSetlinfo, out JObject joSumFee, out string errMsg)
+        {
+            decimal sumamt = (decimal)joSetlinfo["medfee_sumamt"];
+            decimal fund = (decimal)joSetlinfo["fund_pay_sumamt"];
+            decimal psnPart = (decimal)joSetlinfo["psn_part_amt"];
+            decimal hospPart = (decimal?)joSetlinfo["hosp_part_amt"] ?? 0;
+            decimal acct = (decimal)joSetlinfo["acct_pay"];
+            decimal cash = (decimal)joSetlinfo["psn_cash_pay"];
+            joSumFee = new JObject();
+            joSumFee.Add("医疗费总额", sumamt);
+            joSumFee.Add("基金支付", fund);
+            joSumFee.Add("个人负担", psnPart);
+            joSumFee.Add("个人账户支付", acct);
+            joSumFee.Add("现金支付", cash);
+            joSumFee.Add("医院负担", hospPart);
+            joSumFee.Add("个人账户余额", joSetlinfo["balc"]);
+            errMsg = "";
+            if (sumamt != fund + psnPart + hospPart)
+            {
+                errMsg = "医疗费总额" + sumamt + "不等于基金支付" + fund + "+个人负担" + psnPart + "+医院负担" + hospPart;
+            }
+            else if (psnPart != acct + cash)
+            {
+                errMsg = "个人负担" + psnPart + "不等于个人账户支付" + acct + "+现金支付" + cash;
+            }
+            return errMsg == "" ? 0 : -1;
+        }
     }
 }

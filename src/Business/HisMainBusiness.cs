@@ -1,3 +1,10 @@
+using System.Linq;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using DordaVik.Common;
+using DordaVik.Forms;
+using DordaVik.Helper;
+
 namespace DordaVik.Business
 {
     /// <summary>
@@ -5,5 +12,76 @@ namespace DordaVik.Business
     /// </summary>
     public class HisMainBusiness
     {
+        InvokeHelper invoker = new InvokeHelper();
+        HisIrisServices hIS = new HisIrisServices();
+        MIIrisServices mIS = new MIIrisServices();
+
+        /// <summary>
+        /// 显示门诊登记面板；确定时返回 0，outParam 为登记信息 {data, mdtrtinfo, diseinfo}
+        /// </summary>
+        public int showOutPatRegisterForm(string patInfo, out string outParam)
+        {
+            OutPatRegisterForm frm = new OutPatRegisterForm(patInfo);
+            if (tools.ShowAppDiaglog(frm) != DialogResult.OK)
+            {
+                outParam = "取消登记";
+                return -1;
+            }
+            outParam = frm.registerInfo.ToString();
+            return 0;
+        }
+
+        /// <summary>
+        /// HIS 本次就诊的费用明细（费用上传的 feedetail）；Code -1 时 Data 为错误信息
+        /// </summary>
+        public CallResult getFeeDetail()
+        {
+            if (hIS.getOPFeeDetail(out JArray jaFee, out string errMsg) != 0)
+            {
+                return new CallResult(-1, errMsg, "获取HIS费用明细失败：" + errMsg);
+            }
+            if (jaFee.Count == 0)
+            {
+                return new CallResult(-1, "没有需要上传的费用明细", "没有需要上传的费用明细");
+            }
+            return new CallResult(0, "成功", jaFee.ToString());
+        }
+
+        /// <summary>
+        /// 按每组 size 条上传费用明细，每组的中心返回保存到医保平台
+        /// </summary>
+        public int uploadFeeToCenter(TradeEnum trade, int size, JArray jaFee, out string errMsg)
+        {
+            for (int i = 0; i < jaFee.Count; i += size)
+            {
+                JArray jaPart = new JArray(jaFee.Skip(i).Take(size));
+                JObject joRtn = invoker.invokeCenterService(trade, new JObject { { "feedetail", jaPart } });
+                if (JsonHelper.parseCenterRtnValue(joRtn, out errMsg) != 0)
+                {
+                    return -1;
+                }
+                if (mIS.saveFee(jaPart, (JArray)joRtn["output"]["result"], out errMsg) != 0)
+                {
+                    errMsg = "中心上传成功但医保平台保存失败：" + errMsg;
+                    return -1;
+                }
+            }
+            errMsg = "";
+            return 0;
+        }
+
+        /// <summary>
+        /// 显示结算信息；确定返回 0，取消返回 -1
+        /// </summary>
+        public int showSettlementForm(JObject joSettlement, out string outParam)
+        {
+            outParam = "";
+            if (tools.ShowAppDiaglog(new SettlementForm(joSettlement)) != DialogResult.OK)
+            {
+                outParam = "取消结算";
+                return -1;
+            }
+            return 0;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
 using DordaVik.Variables;
@@ -44,6 +45,109 @@ namespace DordaVik.Business
             }
             signNo = ja[ja.Count - 1]["SignNo"].ToString();
             return true;
+        }
+
+        /// <summary>
+        /// 保存费用上传结果(09010201)：每条上传的明细连同中心对它的返回
+        /// </summary>
+        public int saveFee(JArray jaFee, JArray jaResult, out string errMsg)
+        {
+            JArray jaParam = new JArray();
+            foreach (JObject joFee in jaFee)
+            {
+                JObject jo = (JObject)joFee.DeepClone();
+                foreach (JObject joResult in jaResult)
+                {
+                    if (joResult["feedetl_sn"].Text() == joFee["feedetl_sn"].Text()) jo.Merge(joResult);
+                }
+                jo["HospitalDr"] = Global.inf.hospitalDr;
+                jo["UserID"] = Global.user.ID;
+                jo["UploadTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                jaParam.Add(jo);
+            }
+            JObject joIn = JsonHelper.setIrisInpar("09010201", null);
+            joIn["params"] = jaParam;
+            JObject joRtn = invoker.invokeInsuService(joIn.ToString(), "保存费用上传结果");
+            return JsonHelper.parseIrisRtnValue(joRtn, out errMsg);
+        }
+
+        /// <summary>
+        /// 删除本次就诊在医保平台的费用明细(09010202)
+        /// </summary>
+        public int deleteFee(out string errMsg)
+        {
+            JObject joParam = new JObject();
+            joParam.Add("HospitalDr", Global.inf.hospitalDr);
+            joParam.Add("MdtrtID", Global.pat.mdtrtID);
+            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010202", joParam).ToString(), "删除医保平台费用");
+            return JsonHelper.parseIrisRtnValue(joRtn, out errMsg);
+        }
+
+        /// <summary>
+        /// 本次就诊已上传费用的各项汇总金额(09010203)：outParam 为 {data:{Sumamt, …}}
+        /// </summary>
+        public int getSumFee(out string outParam)
+        {
+            JObject joParam = new JObject();
+            joParam.Add("HospitalDr", Global.inf.hospitalDr);
+            joParam.Add("MdtrtID", Global.pat.mdtrtID);
+            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010203", joParam).ToString(), "获取医保费用各项汇总金额");
+            if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0)
+            {
+                return -1;
+            }
+            outParam = new JObject { { "data", joRtn["result"]["data"][0] } }.ToString();
+            return 0;
+        }
+
+        /// <summary>
+        /// 结算信息转换(09010205)：中心的基金支付类型(医保编码)转为HIS支付方式；outParam 为 {data:[…]}
+        /// </summary>
+        public int convertSettlementWithInsuCode(JObject joRtn, out string outParam)
+        {
+            JObject joIn = JsonHelper.setIrisInpar("09010205", null);
+            joIn["params"] = joRtn.SelectToken("output.setldetail") ?? new JArray();
+            JObject jo = invoker.invokeInsuService(joIn.ToString(), "结算信息转换");
+            if (JsonHelper.parseIrisRtnValue(jo, out outParam) != 0)
+            {
+                return -1;
+            }
+            outParam = jo["result"].ToString();
+            return 0;
+        }
+
+        /// <summary>
+        /// 保存结算记录(09010206)：中心结算返回的 setlinfo 与 setldetail
+        /// </summary>
+        public int saveSettlement(JObject joRtn, out string errMsg)
+        {
+            JObject joParam = (JObject)joRtn["output"]["setlinfo"].DeepClone();
+            joParam["HospitalDr"] = Global.inf.hospitalDr;
+            joParam["AdmDr"] = Global.pat.adm_Dr;
+            joParam["Setldetail"] = joRtn["output"]["setldetail"].ToString(Newtonsoft.Json.Formatting.None);
+            joParam["UserID"] = Global.user.ID;
+            joParam["UserName"] = Global.user.name;
+            JObject jo = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010206", joParam).ToString(), "保存结算记录");
+            return JsonHelper.parseIrisRtnValue(jo, out errMsg);
+        }
+
+        /// <summary>
+        /// 结算记录(09010207)：按就诊ID或证件号码
+        /// </summary>
+        public int getSettlementRecord(string mdtrtID, string certNO, out DataTable dt, out string errMsg)
+        {
+            JObject joParam = new JObject();
+            joParam.Add("HospitalDr", Global.inf.hospitalDr);
+            joParam.Add("MdtrtID", mdtrtID);
+            joParam.Add("CertNo", certNO);
+            JObject jo = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010207", joParam).ToString(), "查询结算记录");
+            dt = null;
+            if (JsonHelper.parseIrisRtnValue(jo, out errMsg) != 0)
+            {
+                return -1;
+            }
+            dt = (DataTable)jo["result"]["data"].ToObject(typeof(DataTable));
+            return 0;
         }
     }
 }

@@ -2,7 +2,6 @@ using DordaVik.Helper;
 using DordaVik.Variables;
 using Sunny.UI;
 using Newtonsoft.Json.Linq;
-using DordaVik.Controllers;
 
 namespace DordaVik.Business
 {

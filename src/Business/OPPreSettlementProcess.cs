@@ -44,14 +44,14 @@ namespace DordaVik.Business
             }
             string errInfo = "";
             JObject jb = JObject.Parse(JsonHelper.getDestValue(jobj2, "output.setlinfo"));
-            // Runs a consistency check of the centre's settlement figures. It also replaces
-            // jsonSumFee, which is not read again.
+            // Runs a consistency check of the centre's settlement figures; its summary replaces
+            // jsonSumFee.
             if (hIS.sumInsuRtnSettlInfo(jb, out jsonSumFee, out errInfo) != 0)
             {
                 return Exception(-1, "勾稽关系不符合标准，请联系管理员！", errInfo);
             }
-            // outParam here is the output of the check above.
-            JObject jsonSettlementInfo = JObject.Parse(outParam);
+            // The form shows the summary from the check above.
+            JObject jsonSettlementInfo = jsonSumFee;
             if (hBus.showSettlementForm(jsonSettlementInfo, out outParam) != 0)
             {
                 return Exception(-1, "结算信息展示", outParam);

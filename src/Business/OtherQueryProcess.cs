@@ -50,7 +50,7 @@ namespace DordaVik.Business
                 else
                 {
                     //解析业务数据并显示业务数据
-                    JArray jaOutput = JArray.Parse(joRtnValue["mdtrtinfo"].Text());
+                    JArray jaOutput = JArray.Parse(joRtnValue["output"]["mdtrtinfo"].Text());
                     // The form is shown only when the center returns at least one visit; an empty
                     // list shows nothing.
                     if (jaOutput?.Count > 0)

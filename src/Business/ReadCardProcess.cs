@@ -53,7 +53,7 @@ namespace DordaVik.Business
                         Global.pat.certType = joec.getDestValue("data.idType");
                         Global.pat.certNO = joec.getDestValue("data.idNo");
                         Global.pat.name = joec.getDestValue("data.userName");
-                        trade1101(out outParam);
+                        if (trade1101(out outParam) != 0) return Error(outParam);
                         return Parse(outParam);
                     }
                     else if (choose.cardType == "02")
@@ -89,7 +89,7 @@ namespace DordaVik.Business
                         }
                         if (r == 0)
                         {
-                            trade1101(out outParam);
+                            if (trade1101(out outParam) != 0) return Error(outParam);
                         }
                         return Parse(outParam);
                     }
@@ -101,7 +101,7 @@ namespace DordaVik.Business
                         int r = 0;
                         if (r == 0)
                         {
-                            trade1101(out outParam);
+                            if (trade1101(out outParam) != 0) return Error(outParam);
                         }
                         return Parse(outParam);
                     }
@@ -113,7 +113,7 @@ namespace DordaVik.Business
                         // Other certificate types are sent to the center as medical certificate
                         // type "99".
                         Global.pat.mdtrtcertType = "99";
-                        trade1101(out outParam);
+                        if (trade1101(out outParam) != 0) return Error(outParam);
                         return Parse(outParam);
                     }
                 }
@@ -207,6 +207,8 @@ namespace DordaVik.Business
             // Overwritten even when baseInfo is missing, which leaves certNO and certType null.
             Global.pat.certNO = msg.baseInfo?.certno;
             Global.pat.certType = msg.baseInfo?.psn_cert_type;
+            Global.pat.name = msg.baseInfo?.psn_name;
+            Global.pat.psn_no = msg.baseInfo?.psn_no;
             if (string.IsNullOrEmpty(Global.pat.mdtrtcertType))
             {
                 // Replies that arrive without a chosen certificate type are treated as type "03".

@@ -1,6 +1,5 @@
 using Newtonsoft.Json.Linq;
 using DordaVik.Common;
-using DordaVik.Controllers;
 using DordaVik.Forms;
 using DordaVik.Helper;
 using DordaVik.Variables;

@@ -27,5 +27,14 @@ namespace DordaVik.Common
                 }
             }
         }
+
+        /// <summary>
+        /// 就诊凭证编号：电子凭证(01)时 token 为 true 给读到的令牌，为 false 给证件号码；其他凭证给读到的编号
+        /// </summary>
+        public static string ConvertMdtrtcertNo(bool token)
+        {
+            DordaVik.Variables.PatientInfo pat = DordaVik.Variables.Global.pat;
+            return pat.mdtrtcertType == "01" && !token ? pat.certNO : pat.mdtrtcertNO;
+        }
     }
 }

@@ -38,6 +38,13 @@ namespace DordaVik.Stubs
             {
                 { "9001", SignIn },   // 签到
                 { "2201", Register }, // 门诊挂号
+                { "1101", PatientInfo },   // 人员信息获取
+                { "2203", AdmUpload },     // 门诊就诊信息上传
+                { "2204", FeeUpload },     // 门诊费用明细上传
+                { "2205", FeeCancel },     // 门诊费用明细上传撤销
+                { "2206", PreSettle },     // 门诊预结算
+                { "2207", Settle },        // 门诊结算
+                { "5201", MdtrtQuery },    // 就诊信息查询
             };
         }
 
@@ -156,6 +163,260 @@ namespace DordaVik.Stubs
             visit["vali_flag"] = "1";
             visits[mdtrtId] = visit;
             return new JObject { { "data", new JObject { { "mdtrt_id", mdtrtId }, { "psn_no", psnNo }, { "ipt_otp_no", iptOtpNo }, { "exp_content", "" } } } };
+        }
+
+        #endregion
+
+        #region outpatient trades
+
+        static int setlCounter; // setl_id
+
+        // The seed person with this certificate number, or throws.
+        JObject PersonByCertno(string certno)
+        {
+            foreach (JObject p in persons)
+                if ((string)p["certno"] == certno) return p;
+            throw new Exception("证件号码" + certno + "未参保");
+        }
+
+        // 1101 人员信息获取: input {data:{mdtrt_cert_type, mdtrt_cert_no, card_sn, begntime, psn_cert_type, certno, psn_name}}
+        // -> output {baseinfo, insuinfo:[…], idetinfo:[]}. An electronic voucher (01) is the person of its certno,
+        // other certificates the person whose certno is mdtrt_cert_no.
+        JObject PatientInfo(JObject env, JObject input)
+        {
+            JObject data = input["data"] as JObject;
+            string certType = Required(data, "mdtrt_cert_type");
+            string certNo = Required(data, "mdtrt_cert_no");
+            JObject p = PersonByCertno(certType == "01" ? Required(data, "certno") : certNo);
+            DateTime brdy = DateTime.Parse((string)p["brdy"]);
+            int age = DateTime.Today.Year - brdy.Year - (DateTime.Today < brdy.AddYears(DateTime.Today.Year - brdy.Year) ? 1 : 0);
+            JObject baseinfo = new JObject();
+            foreach (string f in new[] { "psn_no", "psn_cert_type", "certno", "psn_name", "gend", "naty", "brdy" })
+                baseinfo[f] = p[f];
+            baseinfo["age"] = age;
+            JObject insuinfo = new JObject();
+            foreach (string f in new[] { "balc", "insutype", "psn_type", "cvlserv_flag", "insuplc_admdvs", "emp_name" })
+                insuinfo[f] = p[f];
+            insuinfo["psn_insu_stas"] = "1";
+            return new JObject { { "baseinfo", baseinfo }, { "insuinfo", new JArray(insuinfo) }, { "idetinfo", new JArray() } };
+        }
+
+        // 2203 门诊就诊信息上传: input {mdtrtinfo:{mdtrt_id, psn_no, med_type, begntime, dise_codg, dise_name, …}, diseinfo:[…]}
+        // -> no output; kept on the visit.
+        JObject AdmUpload(JObject env, JObject input)
+        {
+            JObject mdtrtinfo = input["mdtrtinfo"] as JObject;
+            JObject visit = Visit(Required(mdtrtinfo, "mdtrt_id"));
+            if (Required(mdtrtinfo, "psn_no") != (string)visit["psn_no"])
+                throw new Exception("人员编号" + mdtrtinfo["psn_no"] + "与就诊" + visit["mdtrt_id"] + "不符");
+            visit["mdtrtinfo"] = mdtrtinfo.DeepClone();
+            visit["diseinfo"] = input["diseinfo"] == null ? new JArray() : input["diseinfo"].DeepClone();
+            return null;
+        }
+
+        // Unsettled fees recorded on the visit.
+        static List<JObject> OpenFees(JObject visit)
+        {
+            List<JObject> fees = new List<JObject>();
+            foreach (JObject fee in visit["fees"] as JArray ?? new JArray())
+                if (fee["setl_id"] == null) fees.Add(fee);
+            return fees;
+        }
+
+        // 2204 门诊费用明细上传: input {feedetail:[{feedetl_sn, mdtrt_id, psn_no, chrg_bchno, med_list_codg, pric, cnt,
+        // det_item_fee_sumamt, …}]} -> output {result:[{feedetl_sn, det_item_fee_sumamt, pric_uplmt_amt, selfpay_prop,
+        // fulamt_ownpay_amt, overlmt_amt, preselfpay_amt, inscp_scp_amt, chrgitm_lv, med_chrgitm_type}]}.
+        // Priced from the catalogue: 甲类(01) fully covered, 乙类(02) 10% paid first by the person, other levels own
+        // expense; the price above the catalogue price is over the limit. A batch with a bad item records nothing.
+        JObject FeeUpload(JObject env, JObject input)
+        {
+            JArray feedetail = input["feedetail"] as JArray;
+            if (feedetail == null || feedetail.Count == 0)
+                throw new Exception("入参feedetail不能为空");
+            JArray result = new JArray();
+            List<KeyValuePair<JObject, JObject>> recorded = new List<KeyValuePair<JObject, JObject>>();
+            foreach (JObject fee in feedetail)
+            {
+                JObject visit = Visit(Required(fee, "mdtrt_id"));
+                string sn = Required(fee, "feedetl_sn");
+                foreach (JObject f in visit["fees"] as JArray ?? new JArray())
+                    if ((string)f["feedetl_sn"] == sn) throw new Exception("费用明细流水号" + sn + "已上传");
+                string code = Required(fee, "med_list_codg");
+                JObject item = null;
+                foreach (JObject c in catalogue)
+                    if ((string)c["hilist_code"] == code) item = c;
+                if (item == null)
+                    throw new Exception("医保目录编码" + code + "不存在");
+                decimal pric = (decimal)fee["pric"], cnt = (decimal)fee["cnt"], amt = (decimal)fee["det_item_fee_sumamt"];
+                if (Math.Round(pric * cnt, 2) != amt)
+                    throw new Exception("费用明细流水号" + sn + "的金额" + amt + "不等于单价×数量");
+                string lv = (string)item["chrgitm_lv"];
+                decimal uplmt = (decimal)item["pric"];
+                decimal prop = lv == "01" ? 0m : lv == "02" ? 0.1m : 1m;
+                decimal fulamt = prop == 1m ? amt : 0m;
+                decimal overlmt = prop < 1m && pric > uplmt ? Math.Round((pric - uplmt) * cnt, 2) : 0m;
+                decimal preself = prop < 1m ? Math.Round((amt - overlmt) * prop, 2) : 0m;
+
+                JObject r = new JObject();
+                r["feedetl_sn"] = sn;
+                r["det_item_fee_sumamt"] = amt;
+                r["cnt"] = cnt;
+                r["pric"] = pric;
+                r["pric_uplmt_amt"] = uplmt;
+                r["selfpay_prop"] = prop;
+                r["fulamt_ownpay_amt"] = fulamt;
+                r["overlmt_amt"] = overlmt;
+                r["preselfpay_amt"] = preself;
+                r["inscp_scp_amt"] = amt - fulamt - overlmt - preself;
+                r["chrgitm_lv"] = lv;
+                r["med_chrgitm_type"] = item["med_chrgitm_type"];
+                result.Add(r);
+                JObject rec = (JObject)fee.DeepClone();
+                rec.Merge(r);
+                recorded.Add(new KeyValuePair<JObject, JObject>(visit, rec));
+            }
+            foreach (KeyValuePair<JObject, JObject> kv in recorded)
+            {
+                if (kv.Key["fees"] == null) kv.Key["fees"] = new JArray();
+                ((JArray)kv.Key["fees"]).Add(kv.Value);
+            }
+            return new JObject { { "result", result } };
+        }
+
+        // 2205 门诊费用明细上传撤销: input {data:{mdtrt_id, chrg_bchno (0000 = all), psn_no}} -> no output.
+        // Removes the visit's unsettled fees of that batch.
+        JObject FeeCancel(JObject env, JObject input)
+        {
+            JObject data = input["data"] as JObject;
+            JObject visit = Visit(Required(data, "mdtrt_id"));
+            string bchno = Required(data, "chrg_bchno");
+            int removed = 0;
+            foreach (JObject fee in OpenFees(visit))
+            {
+                if (bchno == "0000" || (string)fee["chrg_bchno"] == bchno)
+                {
+                    fee.Remove();
+                    removed++;
+                }
+            }
+            if (removed == 0)
+                throw new Exception("就诊" + visit["mdtrt_id"] + "没有可撤销的费用明细");
+            return null;
+        }
+
+        // 2206 门诊预结算: input {data:{psn_no, mdtrt_cert_type, mdtrt_cert_no, med_type, medfee_sumamt, psn_setlway,
+        // mdtrt_id, chrg_bchno, acct_used_flag, insutype}} -> output {setlinfo, setldetail}, computed, nothing recorded.
+        JObject PreSettle(JObject env, JObject input)
+        {
+            return Settlement(input, false);
+        }
+
+        // 2207 门诊结算: as 2206, and records the settlement: setl_id on the visit and its fees, the account balance.
+        JObject Settle(JObject env, JObject input)
+        {
+            return Settlement(input, true);
+        }
+
+        // The settlement of the visit's unsettled fees. medfee_sumamt must equal their sum. The pool fund pays 70%
+        // (employees, 310) or 50% (residents) of the amount within the policy; the personal account (acct_used_flag
+        // 1) pays the person's part up to its balance; the rest is cash.
+        JObject Settlement(JObject input, bool record)
+        {
+            JObject data = input["data"] as JObject;
+            JObject visit = Visit(Required(data, "mdtrt_id"));
+            JObject p = Person((string)visit["psn_no"]);
+            List<JObject> fees = OpenFees(visit);
+            if (fees.Count == 0)
+                throw new Exception("就诊" + visit["mdtrt_id"] + "没有待结算的费用明细");
+            decimal sum = 0, fulamt = 0, overlmt = 0, preself = 0, inscp = 0;
+            foreach (JObject fee in fees)
+            {
+                sum += (decimal)fee["det_item_fee_sumamt"];
+                fulamt += (decimal)fee["fulamt_ownpay_amt"];
+                overlmt += (decimal)fee["overlmt_amt"];
+                preself += (decimal)fee["preselfpay_amt"];
+                inscp += (decimal)fee["inscp_scp_amt"];
+            }
+            decimal sent = decimal.Parse(Required(data, "medfee_sumamt"), System.Globalization.CultureInfo.InvariantCulture);
+            if (sent != sum)
+                throw new Exception("医疗费总额" + sent + "与已上传费用明细合计" + sum + "不符");
+            string insutype = (string)visit["insutype"] ?? (string)p["insutype"];
+            decimal ratio = insutype == "310" ? 0.7m : 0.5m;
+            decimal hifp = Math.Round(inscp * ratio, 2);
+            decimal psnPart = sum - hifp;
+            decimal balc = (decimal)p["balc"];
+            decimal acct = (string)data["acct_used_flag"] == "1" ? Math.Min(balc, psnPart) : 0m;
+            string setlId = record ? DateTime.Now.ToString("yyyyMMdd") + Interlocked.Increment(ref setlCounter).ToString("D8") : "";
+
+            JObject setlinfo = new JObject();
+            setlinfo["setl_id"] = setlId;
+            setlinfo["mdtrt_id"] = visit["mdtrt_id"];
+            foreach (string f in new[] { "psn_no", "psn_name", "psn_cert_type", "certno", "gend", "naty", "brdy", "psn_type", "cvlserv_flag" })
+                setlinfo[f] = p[f];
+            setlinfo["insutype"] = insutype;
+            setlinfo["setl_time"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            setlinfo["mdtrt_cert_type"] = data["mdtrt_cert_type"];
+            setlinfo["med_type"] = data["med_type"];
+            setlinfo["medfee_sumamt"] = sum;
+            setlinfo["fulamt_ownpay_amt"] = fulamt;
+            setlinfo["overlmt_selfpay"] = overlmt;
+            setlinfo["preselfpay_amt"] = preself;
+            setlinfo["inscp_scp_amt"] = inscp;
+            setlinfo["act_pay_dedc"] = 0m;
+            setlinfo["hifp_pay"] = hifp;
+            setlinfo["pool_prop_selfpay"] = 1m - ratio;
+            setlinfo["fund_pay_sumamt"] = hifp;
+            setlinfo["psn_part_amt"] = psnPart;
+            setlinfo["acct_pay"] = acct;
+            setlinfo["psn_cash_pay"] = psnPart - acct;
+            setlinfo["hosp_part_amt"] = 0m;
+            setlinfo["balc"] = balc - acct;
+            setlinfo["clr_optins"] = p["insuplc_admdvs"];
+            setlinfo["clr_way"] = "1";
+            setlinfo["clr_type"] = "11";
+
+            JObject detail = new JObject();
+            detail["fund_pay_type"] = insutype == "310" ? "310100" : "390100";
+            detail["fund_pay_type_name"] = insutype == "310" ? "职工基本医疗保险统筹基金" : "城乡居民基本医疗保险基金";
+            detail["inscp_scp_amt"] = inscp;
+            detail["crt_payb_lmt_amt"] = 0m;
+            detail["fund_payamt"] = hifp;
+            detail["setl_proc_info"] = "";
+
+            if (record)
+            {
+                p["balc"] = balc - acct;
+                foreach (JObject fee in fees)
+                    fee["setl_id"] = setlId;
+                visit["setl_id"] = setlId;
+                visit["setlinfo"] = setlinfo.DeepClone();
+            }
+            return new JObject { { "setlinfo", setlinfo }, { "setldetail", new JArray(detail) } };
+        }
+
+        // 5201 就诊信息查询: input {psn_name, certno} -> output {mdtrtinfo:[…]}, the person's visits recorded here.
+        JObject MdtrtQuery(JObject env, JObject input)
+        {
+            JObject p = PersonByCertno(Required(input, "certno"));
+            JArray list = new JArray();
+            foreach (JObject visit in visits.Values)
+            {
+                if ((string)visit["psn_no"] != (string)p["psn_no"]) continue;
+                decimal sum = 0;
+                foreach (JObject fee in visit["fees"] as JArray ?? new JArray())
+                    sum += (decimal)fee["det_item_fee_sumamt"];
+                JObject m = new JObject();
+                foreach (string f in new[] { "mdtrt_id", "psn_no", "begntime", "ipt_otp_no", "dept_name", "dr_name" })
+                    m[f] = visit[f];
+                m["psn_name"] = p["psn_name"];
+                m["med_type"] = visit.SelectToken("mdtrtinfo.med_type") ?? "";
+                m["dise_codg"] = visit.SelectToken("mdtrtinfo.dise_codg") ?? "";
+                m["dise_name"] = visit.SelectToken("mdtrtinfo.dise_name") ?? "";
+                m["medfee_sumamt"] = sum;
+                m["setl_id"] = visit["setl_id"] ?? "";
+                list.Add(m);
+            }
+            return new JObject { { "mdtrtinfo", list } };
         }
 
         #endregion

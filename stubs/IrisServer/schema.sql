@@ -11,3 +11,103 @@ CREATE TABLE BS_MedInsuSignInRecord (
     SignTime    VARCHAR(19),
     UserID      VARCHAR(50)
 );
+
+-- HIS 门诊收费项目（医保目录编码已对照），按 HIS 就诊 AdmDr
+CREATE TABLE HIS_OPFeeItem (
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    AdmDr       VARCHAR(30),
+    PatName     VARCHAR(50),
+    CertNo      VARCHAR(30),
+    FeedetlSn   VARCHAR(30),
+    ChrgBchno   VARCHAR(30),
+    RxNo        VARCHAR(30),
+    FeeOcurTime VARCHAR(19),
+    HisItemCode VARCHAR(50),
+    HisItemName VARCHAR(100),
+    MedListCodg VARCHAR(50),
+    Pric        REAL,
+    Cnt         REAL,
+    Amount      REAL,
+    DeptCode    VARCHAR(30),
+    DeptName    VARCHAR(50),
+    DrCode      VARCHAR(30),
+    DrName      VARCHAR(50)
+);
+
+-- HIS 保存的门诊预结算信息
+CREATE TABLE HIS_InsuPreSettlement (
+    ID            INTEGER PRIMARY KEY AUTOINCREMENT,
+    AdmDr         VARCHAR(30),
+    MdtrtID       VARCHAR(30),
+    PsnNo         VARCHAR(30),
+    ChrgBchno     VARCHAR(30),
+    MedfeeSumamt  REAL,
+    FundPaySumamt REAL,
+    AcctPay       REAL,
+    PsnCashPay    REAL,
+    Setlinfo      TEXT
+);
+
+-- 医保费用明细上传记录（连同中心返回）
+CREATE TABLE BS_MedInsuFeeDetail (
+    ID               INTEGER PRIMARY KEY AUTOINCREMENT,
+    HospitalDr       INTEGER,
+    MdtrtID          VARCHAR(30),
+    PsnNo            VARCHAR(30),
+    FeedetlSn        VARCHAR(30),
+    ChrgBchno        VARCHAR(30),
+    MedListCodg      VARCHAR(50),
+    MedinsListCodg   VARCHAR(50),
+    Pric             REAL,
+    Cnt              REAL,
+    DetItemFeeSumamt REAL,
+    FulamtOwnpayAmt  REAL,
+    OverlmtAmt       REAL,
+    PreselfpayAmt    REAL,
+    InscpScpAmt      REAL,
+    SelfpayProp      REAL,
+    ChrgitmLv        VARCHAR(10),
+    MedChrgitmType   VARCHAR(10),
+    UserID           VARCHAR(50),
+    UploadTime       VARCHAR(19)
+);
+
+-- 基金支付类型（医保编码）与 HIS 支付方式对照
+CREATE TABLE BS_MedInsuFundPayMode (
+    InsuCode       VARCHAR(10),
+    InsuDesc       VARCHAR(50),
+    HisPayModeCode VARCHAR(10),
+    HisPayModeDesc VARCHAR(50)
+);
+
+-- 医保结算记录
+CREATE TABLE BS_MedInsuSettlement (
+    ID              INTEGER PRIMARY KEY AUTOINCREMENT,
+    HospitalDr      INTEGER,
+    AdmDr           VARCHAR(30),
+    MdtrtID         VARCHAR(30),
+    SetlID          VARCHAR(30),
+    PsnNo           VARCHAR(30),
+    PsnName         VARCHAR(50),
+    CertNo          VARCHAR(30),
+    Insutype        VARCHAR(10),
+    PsnType         VARCHAR(10),
+    MedType         VARCHAR(10),
+    SetlTime        VARCHAR(19),
+    MedfeeSumamt    REAL,
+    FulamtOwnpayAmt REAL,
+    OverlmtSelfpay  REAL,
+    PreselfpayAmt   REAL,
+    InscpScpAmt     REAL,
+    HifpPay         REAL,
+    FundPaySumamt   REAL,
+    PsnPartAmt      REAL,
+    AcctPay         REAL,
+    PsnCashPay      REAL,
+    HospPartAmt     REAL,
+    Balc            REAL,
+    Setldetail      TEXT,
+    UserID          VARCHAR(50),
+    UserName        VARCHAR(50),
+    ValidFlag       VARCHAR(1)
+);
