@@ -96,7 +96,9 @@ namespace DordaVik
         /// <summary>住院结算撤销</summary>
         InpatientSettlementCancel = 2305,
         /// <summary>出院办理</summary>
-        InpatientExit = 2402
+        InpatientExit = 2402,
+        /// <summary>门诊结算</summary>
+        OutpatientSettlement = 2207
     }
 
     public static class TradeEnumExtension
