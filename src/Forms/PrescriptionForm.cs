@@ -203,8 +203,8 @@ namespace DordaVik.Forms
             this.AutoScaleDimensions = new SizeF(9F, 18F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(1186, 555);
-            this.Controls.Add(this.uiPanel1);
             this.Controls.Add(this.dgvHistory);
+            this.Controls.Add(this.uiPanel1);
             this.Name = "PrescriptionForm";
             this.Text = "历史处方信息";
             this.Load += new EventHandler(this.PrescriptionForm_Load);

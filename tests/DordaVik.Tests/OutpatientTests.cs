@@ -297,6 +297,7 @@ namespace DordaVik.Tests
         [Fact]
         public void SettleBillPrintPrintsTheChosenRecord()
         {
+            Assert.True(new PrinterSettings().IsValid, "没有默认打印机");
             Visit(ZhangSan, "36000000000000000001", "1001");
             Assert.Equal(0, new OPFeeUploadProcess().Process(new JObject()).Code);
             Assert.Equal(0, new OPSettlementProcess().Process(Settlement).Code);
