@@ -87,6 +87,13 @@ namespace DordaVik
             {
                 case "SignIn":
                     return new SignInProcess().Process(input);
+                case "BasicData":
+                    // 模态显示医保基础数据窗口，关闭后返回
+                    using (Forms.BasicData frm = new Forms.BasicData())
+                    {
+                        frm.ShowDialog();
+                    }
+                    return new CallResult(0, "医保基础数据窗口已关闭", "");
                 default:
                     return new CallResult(-1, "不支持的操作:" + operation, "");
             }

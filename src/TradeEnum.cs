@@ -88,7 +88,9 @@ namespace DordaVik
         /// <summary>药品库存查询</summary>
         RxDrugQuery = 7109,
         /// <summary>签到</summary>
-        SignIn = 9001
+        SignIn = 9001,
+        /// <summary>文件下载</summary>
+        FileDownload = 9102
     }
 
     public static class TradeEnumExtension

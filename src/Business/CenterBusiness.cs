@@ -39,5 +39,35 @@ namespace DordaVik.Business
             Global.curEvt.signno = JsonHelper.getDestValue(joRtn, "output.signinoutb.sign_no");
             return 0;
         }
+
+        /// <summary>
+        /// 字典表查询(1901)，joData 为 {type, parentValue, admdvs, date, vali_flag}
+        /// </summary>
+        public JObject DownDictionay(JObject joData)
+        {
+            JObject joInput = new JObject();
+            joInput.Add("data", joData);
+            return invoker.invokeCenterService(TradeEnum.DictionaryDownload, joInput);
+        }
+
+        /// <summary>
+        /// 目录下载(1301 等)：中心返回版本号 ver 之后的下一版目录文件的查询号与文件名
+        /// </summary>
+        public JObject DownDirecotry(TradeEnum trade, string ver)
+        {
+            JObject joInput = new JObject();
+            joInput.Add("data", new JObject { { "ver", ver } });
+            return invoker.invokeCenterService(trade, joInput);
+        }
+
+        /// <summary>
+        /// 目录信息查询(1304、1312、1316-1319)与医药机构信息获取(1201，入参节点为 medinsinfo)
+        /// </summary>
+        public JObject InvokeMedicalInsuranceInquiry(TradeEnum trade, JObject input)
+        {
+            JObject joInput = new JObject();
+            joInput.Add(trade == TradeEnum.MedicalOrgination ? "medinsinfo" : "data", input);
+            return invoker.invokeCenterService(trade, joInput);
+        }
     }
 }

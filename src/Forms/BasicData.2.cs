@@ -1,12 +1,10 @@
 using Newtonsoft.Json.Linq;
 using DordaVik.Common;
 using DordaVik.Helper;
-using DordaVik.Tools;
 using System.Data;
 using System.Windows.Forms;
 using Sunny.UI;
 using System.Management;
-using DalleVia.Forms;
 
 namespace DordaVik.Forms
 {

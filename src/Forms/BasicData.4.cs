@@ -1,7 +1,5 @@
-using PTControl;
 using DordaVik.Business;
 using DordaVik.Helper;
-using DordaVik.Models;
 using System;
 using System.Data;
 using System.Drawing;

@@ -1,11 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.Model;
-using DordaVik.Win.Helper;
 using System;
 using System.Windows.Forms;
-using SunnyUI;
-using PTControl;
 
 
 namespace DordaVik.Forms

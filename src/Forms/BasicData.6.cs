@@ -3,11 +3,7 @@ using Newtonsoft.Json.Linq;
 using DordaVik.Business;
 using DordaVik.Common;
 using DordaVik.Helper;
-using DordaVik.Model;
-using DordaVik.Model.Biz;
-using DordaVik.SQLiteDAL;
 using DordaVik.Variables;
-using DordaVik.Views;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -402,7 +398,7 @@ namespace DordaVik.Forms
                 JObject feeObj = new JObject();
                 CallResult cr = new SignInProcess().Process(feeObj);
                 string errorMessage = "";
-                JObject ret = JObject.FromObject(cr.PureData);
+                JObject ret = JObject.Parse(cr.Data);
                 // The sign-in result is checked with the Iris return parser, not the centre
                 // parser.
                 if (JsonHelper.parseIrisRtnValue(ret, out errorMessage) != 0)

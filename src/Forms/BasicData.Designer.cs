@@ -1642,5 +1642,6 @@ namespace DordaVik.Forms
         private UIRadioButton rbOnlyName;
         private UIRadioButton rbBoth;
         private UIRadioButton rbOnlyApprNO;
+        private System.ComponentModel.IContainer components = null;
     }
 }

@@ -2,16 +2,12 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;
 using DordaVik.Common;
-using DordaVik.MODEL;
 using DordaVik.Variables;
 using Sunny.UI;
 using System;
 using System.Data;
 using System.Windows.Forms;
 using DordaVik.Helper;
-using PTControl;
-using DordaVik.InsurityJD;
-using DordaVik.Models;
 using System.Drawing;
 
 namespace DordaVik.Forms
@@ -325,6 +321,7 @@ namespace DordaVik.Forms
                             }
                             dgv.DataSource = ds;
                             dgv.Columns[0].ReadOnly = true;
+                            setHeaderTxt(rbgDirecType.SelectedIndex, dgv);
                         }
                         catch (Exception ex)
                         {

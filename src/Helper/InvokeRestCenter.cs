@@ -199,9 +199,9 @@ namespace DordaVik.Helper
                 
                 string path = Global.curEvt.path + "\\Download\\" + filename;
                 // Resolves the full path so that a filename with ".." or a rooted path cannot
-                // point outside the Download folder. The trailing backslash stops a sibling folder
+                // point outside the Download folder. The trailing separator stops a sibling folder
                 // such as "Download2" from matching.
-                string downloadRoot = Path.GetFullPath(Global.curEvt.path + "\\Download").TrimEnd('\\') + "\\";
+                string downloadRoot = Path.GetFullPath(Global.curEvt.path + "\\Download\\");
                 if (!Path.GetFullPath(path).StartsWith(downloadRoot, StringComparison.OrdinalIgnoreCase))
                 {
                     throw new Exception("文件名无效:" + filename);

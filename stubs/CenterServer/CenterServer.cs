@@ -84,6 +84,17 @@ namespace DordaVik.Stubs
                 string body;
                 using (StreamReader sr = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
                     body = sr.ReadToEnd();
+                // 9102 answers with the file itself
+                byte[] file = center.FileOf(body);
+                if (file != null)
+                {
+                    ctx.Response.StatusCode = 200;
+                    ctx.Response.ContentType = "application/octet-stream";
+                    ctx.Response.ContentLength64 = file.Length;
+                    ctx.Response.OutputStream.Write(file, 0, file.Length);
+                    ctx.Response.Close();
+                    return;
+                }
                 reply = center.Dispatch(body);
             }
 

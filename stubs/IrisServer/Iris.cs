@@ -45,7 +45,7 @@ namespace DordaVik.Stubs
 
         /// <summary>
         /// Runs one request; every failure (bad JSON, unknown code, SQL error) answers errorCode -1.
-        /// pagination and session are accepted and not used yet.
+        /// pagination[0] gives named codes the fields a params element lacks (pageSize, currentPage); session is not used.
         /// </summary>
         public JObject Dispatch(string body)
         {
@@ -65,7 +65,7 @@ namespace DordaVik.Stubs
 
                     JObject def;
                     if (codes.TryGetValue(code, out def))
-                        return Reply(0, "", RunNamed((string)def["sql"], pars));
+                        return Reply(0, "", Shape(def, RunNamed((string)def["sql"], pars, (req["pagination"] as JArray)?.First as JObject)));
 
                     throw new Exception("未知的交易代码:" + code);
                 }
@@ -107,7 +107,7 @@ namespace DordaVik.Stubs
 
         // Named code: the statement runs once per params element (once with no fields when params is
         // empty), in one transaction. SELECT -> {data:[rows of all runs]}, else {rows: total affected}.
-        JObject RunNamed(string sql, JArray pars)
+        JObject RunNamed(string sql, JArray pars, JObject page)
         {
             List<JObject> items = new List<JObject>();
             foreach (JToken t in pars)
@@ -131,7 +131,7 @@ namespace DordaVik.Stubs
                     using (SqliteCommand cmd = new SqliteCommand(sql, conn, tx))
                     {
                         foreach (string name in names)
-                            cmd.Parameters.Add(new SqliteParameter("@" + name, ToDb(item.GetValue(name, StringComparison.OrdinalIgnoreCase))));
+                            cmd.Parameters.Add(new SqliteParameter("@" + name, ToDb(item.GetValue(name, StringComparison.OrdinalIgnoreCase) ?? page?.GetValue(name, StringComparison.OrdinalIgnoreCase))));
                         using (SqliteDataReader rd = cmd.ExecuteReader())
                         {
                             if (rd.FieldCount > 0)
@@ -156,6 +156,25 @@ namespace DordaVik.Stubs
             else
                 result["rows"] = rows;
             return result;
+        }
+
+        // codes.json "shape": "row" -> the first row ({} when none); [totalKey, rowsKey] -> {totalKey: the first row's
+        // totalKey column (0 when there are no rows), rowsKey: the rows without it}. Without shape the result stays.
+        static JToken Shape(JObject def, JObject result)
+        {
+            JArray data = result["data"] as JArray;
+            JToken shape = def["shape"];
+            if (shape == null || data == null)
+                return result;
+            if (shape.Type == JTokenType.String)
+                return data.Count > 0 ? data[0] : new JObject();
+            string total = (string)shape[0];
+            JObject paged = new JObject();
+            paged[total] = data.Count > 0 ? data[0][total] : 0;
+            foreach (JObject row in data)
+                row.Remove(total);
+            paged[(string)shape[1]] = data;
+            return paged;
         }
 
         static JArray ReadRows(SqliteDataReader rd)
