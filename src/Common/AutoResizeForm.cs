@@ -26,6 +26,8 @@ namespace DordaVik.Common
             if (resizing != form)
             {
                 resizing = form;
+                // 控件随窗口缩放，窗口便不再随控件自动调整大小，否则两者互相触发
+                form.AutoSize = false;
                 form.SizeChanged += (s, e) => controlAutoSize(form);
             }
             if (formSize.Width == 0 || formSize.Height == 0) return;
@@ -48,7 +50,7 @@ namespace DordaVik.Common
         {
             foreach (Control c in parent.Controls)
             {
-                if (c.Dock == DockStyle.None)
+                if (c.Dock != DockStyle.Fill)
                 {
                     original[c] = new KeyValuePair<Rectangle, float>(c.Bounds, c.Font.Size);
                 }

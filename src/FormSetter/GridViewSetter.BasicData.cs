@@ -114,11 +114,16 @@ namespace DordaVik.FormSetter
         }
 
         /// <summary>
-        /// 各列按标题与内容的宽度自适应
+        /// 各列按标题与内容的宽度自适应；行高至少为字高的1.5倍，字形较高的中文也能显示
         /// </summary>
         public void DatagridviewColumnWidthAdaptation(DataGridView dgv)
         {
             dgv.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+            int height = (dgv.RowsDefaultCellStyle.Font ?? dgv.DefaultCellStyle.Font ?? dgv.Font).Height * 3 / 2;
+            foreach (DataGridViewRow row in dgv.Rows)
+            {
+                if (row.Height < height) row.Height = height;
+            }
         }
 
         // 目录（平台 09010042 的行）：kind 为编码、名称的前缀，其余为该类目录四个描述列的标题
