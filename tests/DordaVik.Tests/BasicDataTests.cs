@@ -87,10 +87,13 @@ namespace DordaVik.Tests
         public void SignInOnceADay()
         {
             Sql("DELETE FROM BS_MedInsuSignInRecord");
+            Global.inf.apiSecretKey = "wrong";
+            Click("btSignIn_Click");
+            Global.inf.apiSecretKey = Servers.Secret;
             Click("btSignIn_Click");
             Click("btSignIn_Click");
 
-            Assert.Equal(new[] { "签到成功！", "今日已签到！" }, messages);
+            Assert.Equal(new[] { "签到失败！签到异常", "签到成功！", "今日已签到！" }, messages);
         }
 
         [Fact]
