@@ -98,7 +98,9 @@ namespace DordaVik
         /// <summary>出院办理</summary>
         InpatientExit = 2402,
         /// <summary>门诊结算</summary>
-        OutpatientSettlement = 2207
+        OutpatientSettlement = 2207,
+        /// <summary>文件下载</summary>
+        FileDownload = 9102
     }
 
     public static class TradeEnumExtension
