@@ -87,6 +87,9 @@ namespace DordaVik
             {
                 case "SignIn":
                     return new SignInProcess().Process(input);
+                case "PrescriptionCirculation":
+                    Common.tools.ShowAppDiaglog(new Forms.PrescriptionCirculation(Helper.JsonHelper.getDestValue(input, "certno")));
+                    return new CallResult(0, "电子处方流转窗口已关闭", "");
                 default:
                     return new CallResult(-1, "不支持的操作:" + operation, "");
             }

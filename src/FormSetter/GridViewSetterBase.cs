@@ -34,5 +34,13 @@ namespace DordaVik.FormSetter
 
             dgv.Columns.Add(column);
         }
+
+        /// <summary>
+        /// 调整DataGridView列宽：列宽随标题与内容自适应
+        /// </summary>
+        public void DatagridviewColumnWidthAdaptation(DataGridView dgv)
+        {
+            dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+        }
     }
 }

@@ -4,12 +4,6 @@ using PTControl;
 using DordaVik.Common;
 using DordaVik.Forms;
 using DordaVik.Helper;
-using DordaVik.Json;
-using DordaVik.Json.Ele_PrescriptionCirculaltion;
-using DordaVik.Json.InsuranceBillSettlementUpload;
-using DordaVik.Json.InsuranceSettlementRevocation;
-using DordaVik.Json.MedicalChargesUpload;
-using DordaVik.Output;
 using DordaVik.Variables;
 using System;
 using System.Data;
@@ -243,12 +237,12 @@ namespace DordaVik.Forms
             foreach (DataGridViewRow item in dgvRxDetail.Rows)
             {
                 JObject medinsParam = new JObject();
-                medinsParam.Add("medListCodg", item.Cells[""].ToString());       //药品医保目录编码
-                medinsParam.Add("cnt", item.Cells[""].ToString());           //药品数量
+                medinsParam.Add("medListCodg", item.Cells["medListCodg"].Value.ToString());       //药品医保目录编码
+                medinsParam.Add("cnt", item.Cells["drugTotlcnt"].Value.ToString());           //药品数量
                 InmedinsPropInvsqryDDto.Add(medinsParam);
             }
             int columnIndex = dgvStore.SelectedIndex;
-            string fixmedinsCode = dgvStore.Rows[columnIndex].Cells["fixmedinsCode"].ToString();
+            string fixmedinsCode = dgvStore.Rows[columnIndex].Cells["fixmedinsCode"].Value.ToString();
             JObject inParams = new JObject();
             inParams.Add("fixmedinsCode", fixmedinsCode);   //定点医药机构编号
             inParams.Add("medinsProdInvChgDDTOList", InmedinsPropInvsqryDDto);

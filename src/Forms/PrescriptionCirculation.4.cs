@@ -43,6 +43,7 @@ namespace DordaVik.Forms
             {
                 if (jobjOutPut["result"]["data"].ToString() == "[]")
                 {
+                    Variables.Global.pat.mdtrtID = "";
                     return -1;
                 }
                 DataTable dt = (DataTable)jobjOutPut["result"]["data"].ToObject(typeof(DataTable));

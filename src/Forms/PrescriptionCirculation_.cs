@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;
 using DordaVik.Helper;
-using DordaVik.Model;
 using DordaVik.Variables;
 using System;
 using System.Data;

@@ -92,7 +92,7 @@ namespace DordaVik.Variables
         public string insuplc_admdvs = "";
         public string insuplc_name = "";
         public string mdtrtID = "";
-        public string adm_Dr = "";
+        public int adm_Dr;
         public int admType;
         public string medType = "";
         public string payOrdId = "";

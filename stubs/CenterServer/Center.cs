@@ -9,7 +9,7 @@ using Newtonsoft.Json.Linq;
 
 namespace DordaVik.Stubs
 {
-    class Center
+    partial class Center
     {
         // Seed data (insured persons, catalogues) read from seed.json.
         public readonly JArray persons;
@@ -33,11 +33,19 @@ namespace DordaVik.Stubs
             JObject seed = JObject.Parse(File.ReadAllText(seedFile));
             persons = seed["persons"] as JArray ?? new JArray();
             catalogue = seed["catalogue"] as JArray ?? new JArray();
+            stores = seed["stores"] as JArray ?? new JArray();
 
             trades = new Dictionary<string, Func<JObject, JObject, JObject>>
             {
                 { "9001", SignIn },   // 签到
                 { "2201", Register }, // 门诊挂号
+                { "7101", RxUploadChk },     // 电子处方上传预核验
+                { "7102", RxFixmedinsSign }, // 电子处方医保电子签名
+                { "7103", RxFileUpld },      // 电子处方上传
+                { "7104", RxUndo },          // 电子处方撤销
+                { "7105", RxDetlQuery },     // 电子处方信息查询
+                { "7106", RxChkInfoQuery },  // 电子处方审核结果查询
+                { "7107", RxSetlInfoQuery }, // 电子处方取药结果查询
             };
         }
 
@@ -53,6 +61,10 @@ namespace DordaVik.Stubs
             string infno = (string)env["infno"];
             if (string.IsNullOrEmpty(infno))
                 return Reply(-1, "缺少交易编号infno", null);
+
+            JObject own = OwnReply(infno, env); // 7108, 7109 (Center.Prescription.cs)
+            if (own != null)
+                return own;
 
             Func<JObject, JObject, JObject> trade;
             if (!trades.TryGetValue(infno, out trade))

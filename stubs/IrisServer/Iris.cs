@@ -11,7 +11,7 @@ using Newtonsoft.Json.Linq;
 
 namespace DordaVik.Stubs
 {
-    class Iris
+    partial class Iris
     {
         readonly SqliteConnection conn;
         // code -> {name, sql}
@@ -58,6 +58,9 @@ namespace DordaVik.Stubs
                     if (string.IsNullOrEmpty(code))
                         throw new Exception("缺少交易代码code");
                     JArray pars = req["params"] as JArray ?? new JArray();
+                    JObject served = Serve(code, pars); // Iris.Prescription.cs
+                    if (served != null)
+                        return served;
 
                     JObject first = pars.Count > 0 ? pars[0] as JObject : null;
                     if (first != null && first["sqlStr"] != null)

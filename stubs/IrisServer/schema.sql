@@ -11,3 +11,144 @@ CREATE TABLE BS_MedInsuSignInRecord (
     SignTime    VARCHAR(19),
     UserID      VARCHAR(50)
 );
+
+-- HIS 患者（读卡登记后存入当前医保信息）
+CREATE TABLE HIS_Patient (
+    PatientID     INTEGER PRIMARY KEY,
+    Name          VARCHAR(50),
+    CertType      VARCHAR(6),
+    CertNo        VARCHAR(30),
+    Gend          VARCHAR(2),    -- 1 男 2 女
+    Brdy          VARCHAR(10),
+    PsnNo         VARCHAR(30),
+    InsuType      VARCHAR(6),
+    InsuplcAdmdvs VARCHAR(6),
+    MdtrtID       VARCHAR(30),
+    InsuUpdateTime VARCHAR(19)
+);
+
+-- HIS 医护人员（医生、药师）
+CREATE TABLE HIS_User (
+    Code         VARCHAR(20) PRIMARY KEY,
+    descripts    VARCHAR(50),   -- 姓名
+    insuUserCode VARCHAR(30),   -- 医保医师/药师代码
+    credNo       VARCHAR(30),   -- 证件号码
+    UserType     VARCHAR(10),   -- 医生 / 药师
+    ProfttlCodg  VARCHAR(10),
+    ProfttlName  VARCHAR(30),
+    DeptCode     VARCHAR(20),
+    DeptName     VARCHAR(50)
+);
+
+-- HIS 门诊就诊（医保登记后回写医保就诊ID）
+CREATE TABLE HIS_Visit (
+    AdmID     INTEGER PRIMARY KEY,
+    PatientID INTEGER,
+    AdmNo     VARCHAR(30),   -- 门诊号
+    AdmTime   VARCHAR(19),
+    DeptCode  VARCHAR(20),
+    DeptName  VARCHAR(50),
+    DocCode   VARCHAR(20),
+    DiagCode  VARCHAR(20),
+    DiagName  VARCHAR(100),
+    MdtrtID   VARCHAR(30),
+    PsnNo     VARCHAR(30),
+    MedType   VARCHAR(6)
+);
+
+-- HIS 处方（Status：A 未上传 B 已上传 C 已撤销）
+CREATE TABLE HIS_Prescription (
+    ID          INTEGER PRIMARY KEY AUTOINCREMENT,
+    PrescNo     VARCHAR(30),
+    AdmID       INTEGER,
+    DocCode     VARCHAR(20),
+    PrescTime   VARCHAR(19),
+    RxTypeCode  VARCHAR(6),    -- 1 西药中成药处方
+    ValiDays    INTEGER,
+    PharCode    VARCHAR(20),   -- 审方药师（空为未审方）
+    PharChkTime VARCHAR(19),
+    Status      VARCHAR(1) DEFAULT 'A',
+    HiRxno      VARCHAR(40)
+);
+
+-- HIS 处方费用明细
+CREATE TABLE HIS_PrescItem (
+    ID         INTEGER PRIMARY KEY AUTOINCREMENT,
+    PrescNo    VARCHAR(30),
+    ItemCode   VARCHAR(30),
+    ItemName   VARCHAR(100),
+    HilistCode VARCHAR(50),   -- 医保目录编码
+    Spec       VARCHAR(50),
+    Dosform    VARCHAR(30),
+    Prdr       VARCHAR(100),
+    Qty        DOUBLE,
+    Uom        VARCHAR(10),
+    Price      DOUBLE,
+    Amount     DOUBLE,
+    SinDoscnt  DOUBLE,
+    SinDosunt  VARCHAR(10),
+    FrquCode   VARCHAR(10),
+    FrquName   VARCHAR(30),
+    WayCode    VARCHAR(10),
+    WayName    VARCHAR(30),
+    Days       INTEGER,
+    Billed     VARCHAR(1) DEFAULT 'N'   -- 已记账
+);
+
+-- 医保登记信息（Type 6 为处方流转登记）
+CREATE TABLE BS_MedInsuRegisterInfo (
+    ID                INTEGER PRIMARY KEY AUTOINCREMENT,
+    Hospital_Dr       INTEGER,
+    Interface_Dr      INTEGER,
+    Adm_Dr            VARCHAR(30),
+    Type              INTEGER,
+    RegState          INTEGER,
+    ValidFlag         INTEGER,
+    InsuRegID         VARCHAR(30),
+    PersonalNO        VARCHAR(30),
+    InsuranceAreaCode VARCHAR(6),
+    InsuType          VARCHAR(6),
+    IptOtpNo          VARCHAR(30),
+    MsgID             VARCHAR(50),
+    MedicalType       VARCHAR(6),
+    DiseasecCode      VARCHAR(20),
+    DiseasecName      VARCHAR(100),
+    OccurTime         VARCHAR(19),
+    UpdateUserID      VARCHAR(30)
+);
+
+-- 电子处方上传预核验记录(7101)
+CREATE TABLE BS_MedInsuPresCiruUploadPreCheck (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Hospital_Dr INTEGER, Interface_Dr INTEGER, MdtrtID VARCHAR(30), Adm_Dr VARCHAR(30), HospRxno VARCHAR(30),
+    MdtrtCertType VARCHAR(6), MdtrtCertNo VARCHAR(50), InsuPlcNo VARCHAR(6), InitRxno VARCHAR(30), RxTypeCode VARCHAR(6),
+    PrscTime VARCHAR(19), RxDrugCnt VARCHAR(10), ValiDays VARCHAR(10), ValiEndTime VARCHAR(19), MedType VARCHAR(6),
+    IptOtpNo VARCHAR(30), OtpIptFlag VARCHAR(6), PsnNo VARCHAR(30), PatnName VARCHAR(50), PsnCertType VARCHAR(6),
+    Certno VARCHAR(30), PatnAge VARCHAR(10), Gend VARCHAR(2), PrscDeptName VARCHAR(50), PrscDeptCode VARCHAR(20),
+    DrCode VARCHAR(30), PrscDrName VARCHAR(50), DrProfttlCodg VARCHAR(10), DrProfttlName VARCHAR(30), MdtrtTime VARCHAR(19),
+    DiseCodg VARCHAR(20), DiseName VARCHAR(100), SpDiseFlag VARCHAR(2), MaindiagCode VARCHAR(20), MaindiagName VARCHAR(100),
+    OccurTime VARCHAR(19), RxTraceCode VARCHAR(40), HiRxno VARCHAR(40), UpdateUserID VARCHAR(30),
+    PharCode VARCHAR(30), PharName VARCHAR(50), PharChkTime VARCHAR(19), PharDeptCode VARCHAR(20), PharDeptName VARCHAR(50)
+);
+
+-- 电子处方医保电子签名记录(7102)
+CREATE TABLE BS_MedInsuPresCiruSignRecord (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Hospital_Dr INTEGER, Interface_Dr INTEGER, MdtrtID VARCHAR(30), Adm_Dr VARCHAR(30), FixmedinsCode VARCHAR(30),
+    HospRxno VARCHAR(30), IptOtpNo VARCHAR(30), OriginalValue TEXT, OriginalRxFile TEXT, Extras VARCHAR(100),
+    OccurTime VARCHAR(19), RxFile TEXT, SignDigest VARCHAR(100), SignCertSn VARCHAR(50), SignCertDn VARCHAR(200),
+    UpdateUserID VARCHAR(30)
+);
+
+-- 电子处方上传记录(7103)，撤销(7104)与审核结果(7106)记在同一行
+CREATE TABLE BS_MedInsuPresCiruUploadRecord (
+    ID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Hospital_Dr INTEGER, Interface_Dr INTEGER, MdtrtID VARCHAR(30), Adm_Dr VARCHAR(30), HiRxno VARCHAR(40),
+    PatnName VARCHAR(50), RxTraceCode VARCHAR(40), PsnCertType VARCHAR(6), Certno VARCHAR(30),
+    FixmedinsName VARCHAR(100), FixmedinsCode VARCHAR(30), DrCode VARCHAR(30), PrscDrName VARCHAR(50),
+    PharDeptName VARCHAR(50), PharDeptCode VARCHAR(20), PharCode VARCHAR(30), PharName VARCHAR(50), PharChkTime VARCHAR(19),
+    RxFile TEXT, SignDigest VARCHAR(100), Extras VARCHAR(100), RxStasCodg VARCHAR(6), RxStasName VARCHAR(30),
+    Upload VARCHAR(1), OccurTime VARCHAR(19), UpdateUserID VARCHAR(30), HospRxno VARCHAR(30),
+    UndoRea VARCHAR(200), UndoDrCode VARCHAR(30), UndoDrName VARCHAR(50), UndoDrCertno VARCHAR(30), UndoTime VARCHAR(19),
+    RxChkStasCodg VARCHAR(6), RxChkStasName VARCHAR(30), RxChkOpnn VARCHAR(500), RxChkTime VARCHAR(19), RxChkUserName VARCHAR(50)
+);

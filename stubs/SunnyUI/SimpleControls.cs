@@ -38,6 +38,14 @@ namespace Sunny.UI
         public string MainPage { get; set; }
         public Font TipsFont { get; set; }
         public Rectangle ZoomScaleRect { get; set; }
+
+        // SunnyUI draws its tabs; with the designer's OwnerDrawFixed the page titles are drawn here.
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                e.Graphics.DrawString(TabPages[e.Index].Text, Font, SystemBrushes.ControlText, e.Bounds, format);
+        }
     }
 
     public class UIContextMenuStrip : ContextMenuStrip

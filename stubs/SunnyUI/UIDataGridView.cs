@@ -33,5 +33,20 @@ namespace Sunny.UI
                 row.Selected = true;
             }
         }
+
+        // Cell text is drawn with Graphics.DrawString, as SunnyUI paints its own grid: Mono's TextRenderer
+        // leaves out CJK text taller than the 23-pixel rows the designer files set.
+        protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+        {
+            base.OnCellPainting(e);
+            if (e.Handled || e.RowIndex < 0 || e.ColumnIndex < 0)
+                return;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            using (SolidBrush brush = new SolidBrush(selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor))
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap) { LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter })
+                e.Graphics.DrawString(System.Convert.ToString(e.FormattedValue), e.CellStyle.Font, brush, e.CellBounds, format);
+            e.Handled = true;
+        }
     }
 }
