@@ -17,13 +17,13 @@ namespace DordaVik.FormSetter
             AddDGVColumn(dgv, "处方ID", "ID", 70);
             AddDGVColumn(dgv, "就诊ID", "admID", 70);
             AddDGVColumn(dgv, "门诊号", "admNo");
-            AddDGVColumn(dgv, "就诊时间", "admTime", 160);
+            AddDGVColumn(dgv, "就诊时间", "admTime", 180);
             AddDGVColumn(dgv, "姓名", "patName", 80);
             AddDGVColumn(dgv, "身份证号", "certNo", 180);
             AddDGVColumn(dgv, "就诊科室", "loc");
             AddDGVColumn(dgv, "医生", "doc", 80);
             AddDGVColumn(dgv, "处方号", "prescNo");
-            AddDGVColumn(dgv, "开方时间", "prescTime", 160);
+            AddDGVColumn(dgv, "开方时间", "prescTime", 180);
             AddDGVColumn(dgv, "处方状态", "prescStatus", 80);
             AddDGVColumn(dgv, "医保处方号", "hiRxno", 160);
             AddDGVColumn(dgv, "医保就诊ID", "mdtrtID", 160);
@@ -38,7 +38,7 @@ namespace DordaVik.FormSetter
             dgv.Columns.Clear();
             AddDGVColumn(dgv, "药品代码", "itemCode");
             AddDGVColumn(dgv, "药品名称", "itemName", 160);
-            AddDGVColumn(dgv, "医保目录编码", "hilistCode", 200);
+            AddDGVColumn(dgv, "医保目录编码", "hilistCode", 240);
             AddDGVColumn(dgv, "规格", "spec");
             AddDGVColumn(dgv, "剂型", "dosform", 80);
             AddDGVColumn(dgv, "数量", "qty", 60);
@@ -157,7 +157,7 @@ namespace DordaVik.FormSetter
         {
             dgv.AutoGenerateColumns = false;
             dgv.Columns.Clear();
-            AddDGVColumn(dgv, "医保目录编码", "medListCodg", 200);
+            AddDGVColumn(dgv, "医保目录编码", "medListCodg", 240);
             AddDGVColumn(dgv, "药品通用名", "drugGenname", 160);
             AddDGVColumn(dgv, "规格", "drugSpec");
             AddDGVColumn(dgv, "剂型", "drugDosform", 80);

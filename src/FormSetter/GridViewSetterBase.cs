@@ -36,11 +36,12 @@ namespace DordaVik.FormSetter
         }
 
         /// <summary>
-        /// 调整DataGridView列宽：列宽随标题与内容自适应
+        /// 调整DataGridView列宽：各列保持设定的宽度，最后一列铺满余下的宽度
         /// </summary>
         public void DatagridviewColumnWidthAdaptation(DataGridView dgv)
         {
-            dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            if (dgv.Columns.Count > 0)
+                dgv.Columns[dgv.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         }
     }
 }
