@@ -45,6 +45,20 @@ namespace DordaVik
             Global.inf.centerInvokeType = s["centerInvokeType"];
             Global.user.ID = s["operatorID"];
             Global.user.name = s["operatorName"];
+            // 操作员会话：IRIS 请求的 session
+            JObject joSession = new JObject();
+            joSession.Add("userID", Global.user.ID);
+            joSession.Add("locID", s["locID"]);
+            joSession.Add("groupID", s["groupID"]);
+            joSession.Add("hospID", Global.inf.hisHospitalDr);
+            joSession.Add("sessionID", "");
+            joSession.Add("hospCode", Global.inf.hospitalNO);
+            joSession.Add("language", "");
+            joSession.Add("hostName", Environment.MachineName);
+            joSession.Add("ipv4", "");
+            joSession.Add("ipv6", "");
+            joSession.Add("mac", "");
+            Global.curEvt.jaSession.Add(joSession);
         }
 
         /// <summary>
@@ -90,9 +104,42 @@ namespace DordaVik
                 case "PrescriptionCirculation":
                     Common.tools.ShowAppDiaglog(new Forms.PrescriptionCirculation(Helper.JsonHelper.getDestValue(input, "certno")));
                     return new CallResult(0, "电子处方流转窗口已关闭", "");
+                case "IPSettlement":
+                    return hisReturn(new IPSettlementService().Charge(operation, input));
+                case "IPSettlementCancel":
+                    return hisReturn(new IPSettlementService().DisCharge(input));
+                case "ReadCard":
+                    return new ReadCardProcess().Process(input);
+                case "RegisterOP":
+                    return new ReadPatientProcess().Process(input);
+                case "OPAdmUpload":
+                    return new OPAdmUploadProcess().Process(input);
+                case "OPFeeUpload":
+                    return new OPFeeUploadProcess().Process(input);
+                case "OPFeeUploadCancel":
+                    return new OPFeeUploadCancelProcess().Process(input);
+                case "OPPreSettlement":
+                    return new OPPreSettlementProcess().Process(input);
+                case "OPSettlement":
+                    return new OPSettlementProcess().Process(input);
+                case "HistoryPrescriptionQuery":
+                    return new OtherQueryProcess(TradeEnum.HistoryPrescriptionQuery).Process(input);
+                case "SettleBillPrint":
+                    return new SettleBillPrintProcess().Process(input);
+                case "IdentityVerify":
+                    return new IdentityVerifyProcess().Process(input);
                 default:
                     return new CallResult(-1, "不支持的操作:" + operation, "");
             }
+        }
+
+        /// <summary>
+        /// 服务返回给HIS的 {errorCode, errorMessage, result} 转为 CallResult
+        /// </summary>
+        static CallResult hisReturn(string rtn)
+        {
+            JObject jo = JObject.Parse(rtn);
+            return new CallResult((int)jo["errorCode"], (string)jo["errorMessage"], rtn);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace DordaVik.Tests
     public class PrescriptionCirculationTests : IDisposable
     {
         const string Zhang = "110101199001011234", ZhangPsn = "36000000000000000001";
-        const string Wang = "360103195003033317";
+        const string Li = "360102198505152228", Wang = "360103195003033317";
         const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         static int seq;
         PrescriptionCirculation form;
@@ -29,6 +29,7 @@ namespace DordaVik.Tests
         {
             Servers.Start();
             Global.pat = new PatientInfo();
+            Global.operationType = "PrescriptionCirculation";
         }
 
         public void Dispose()
@@ -112,7 +113,7 @@ namespace DordaVik.Tests
             {
                 { "psn_no", psnNo }, { "insutype", "310" }, { "begntime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") }, { "mdtrt_cert_type", "02" },
                 { "mdtrt_cert_no", "" }, { "ipt_otp_no", "T" + admID + "-" + (++seq) + DateTime.Now.ToString("HHmmssfff") }, { "atddr_no", "D441900000001" },
-                { "dr_name", "王建国" }, { "dept_code", "NK01" }, { "dept_name", "内科门诊" }, { "caty", "A03" }
+                { "dr_name", "赵建国" }, { "dept_code", "NK01" }, { "dept_name", "内科" }, { "caty", "A03" }
             };
             JObject input = new JObject { { "data", data } };
             JObject rtn = new InvokeHelper().invokeCenterService(TradeEnum.OutpatientRegistration, input);
@@ -126,11 +127,11 @@ namespace DordaVik.Tests
             return JsonHelper.getDestValue(rtn, "output.data.mdtrt_id");
         }
 
-        // Pre-checks, signs and uploads a new prescription of 张三's visit 1002 through the upload tab.
+        // Pre-checks, signs and uploads a new prescription of 张三's visit 1004 through the upload tab.
         string Uploaded(out string hiRxno)
         {
-            string presc = NewPrescription(1002, "P001", "RX1001");
-            Register(1002, ZhangPsn);
+            string presc = NewPrescription(1004, "P001", "RX1001");
+            Register(1004, ZhangPsn);
             Open(Zhang);
             UIDataGridView visits = Get<UIDataGridView>("dgv_HISRegInfo");
             Click("dgv_HISRegInfo_CellClick", new DataGridViewCellEventArgs(0, Select(visits, "prescNo", presc)));
@@ -141,6 +142,31 @@ namespace DordaVik.Tests
             return presc;
         }
 
+        // Answers the first shown dialog of type T from a timer of its own message loop.
+        static void Answer<T>(Action<T> act) where T : Form
+        {
+            Timer t = new Timer { Interval = 30 };
+            t.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                t.Dispose();
+                act(dialog);
+            };
+            t.Start();
+        }
+
+        static C Find<C>(Control parent, Func<C, bool> match) where C : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is C cc && match(cc)) return cc;
+                C inner = Find(c, match);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
         #endregion
 
         [Fact]
@@ -149,11 +175,11 @@ namespace DordaVik.Tests
             Open(Zhang);
             UIDataGridView visits = Get<UIDataGridView>("dgv_HISRegInfo");
             UIDataGridView items = Get<UIDataGridView>("dgv_PrescriptionInfo");
-            Assert.Contains(visits.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["prescNo"].Value == "RX1002");
+            Assert.Contains(visits.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["prescNo"].Value == "RX1004");
             Assert.Equal("RX1001", Get<string>("presNo"));
             Assert.Equal(new[] { "阿莫西林胶囊", "连花清瘟胶囊" }, items.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["itemName"].Value));
 
-            Click("dgv_HISRegInfo_CellClick", new DataGridViewCellEventArgs(0, Select(visits, "prescNo", "RX1002")));
+            Click("dgv_HISRegInfo_CellClick", new DataGridViewCellEventArgs(0, Select(visits, "prescNo", "RX1004")));
             Assert.Equal("二甲双胍片", (string)items.Rows[0].Cells["itemName"].Value);
 
             string presc = Uploaded(out string hiRxno);
@@ -198,6 +224,35 @@ namespace DordaVik.Tests
         }
 
         [Fact]
+        public void PreCheckRegistersAVisitThatHasNone()
+        {
+            string presc = NewPrescription(1002, "P002", "RX1002");
+            Open(Li);
+            Click("dgv_HISRegInfo_CellClick", new DataGridViewCellEventArgs(0, Select(Get<UIDataGridView>("dgv_HISRegInfo"), "prescNo", presc)));
+            // the ID card typed on the card dialog, then the registration panel with its diagnosis
+            Answer<ChooseCard>(f =>
+            {
+                Find<RadioButton>(f, r => r.Text.StartsWith("02")).Checked = true;
+                f.tbID.Text = Li;
+                Answer<OutPatRegisterForm>(p =>
+                {
+                    p.Controls["tbDiagCode"].Text = "J20.900";
+                    p.Controls["tbDiagName"].Text = "急性支气管炎";
+                    Find<Button>(p, b => b.Text == "确定").PerformClick();
+                });
+                Find<Button>(f, b => b.Text == "确定").PerformClick();
+            });
+            Assert.Equal(new[] { "电子处方上传预核验成功！" }, Click("btnUpload_Pre_Click"));
+
+            JObject reg = (JObject)Sql("SELECT * FROM BS_MedInsuRegisterInfo WHERE Adm_Dr = '1002' ORDER BY ID DESC")[0];
+            Assert.Equal(Global.pat.mdtrtID, (string)reg["InsuRegID"]);
+            Assert.Equal("36000000000000000002", (string)reg["PersonalNO"]);
+            Assert.Equal(Global.pat.mdtrtID, (string)Sql("SELECT MdtrtID FROM HIS_Visit WHERE AdmID = 1002")[0]["MdtrtID"]);
+            Assert.Equal("36000000000000000002", (string)Sql("SELECT PsnNo FROM HIS_Patient WHERE CertNo = '" + Li + "'")[0]["PsnNo"]);
+            Assert.Equal(Global.pat.mdtrtID, (string)Sql("SELECT MdtrtID FROM BS_MedInsuPresCiruUploadPreCheck WHERE HospRxno = '" + presc + "'")[0]["MdtrtID"]);
+        }
+
+        [Fact]
         public void RegistrationOfTheVisitIsFoundOrTheLastOneIsForgotten()
         {
             Open(Zhang);
@@ -209,7 +264,7 @@ namespace DordaVik.Tests
             Assert.Equal("11", Global.pat.medType);
 
             // a visit never registered leaves no visit id of an earlier patient behind
-            Assert.Equal(-1, form.GetInsuRegIDFromHIS("1004"));
+            Assert.Equal(-1, form.GetInsuRegIDFromHIS("1003"));
             Assert.Equal("", Global.pat.mdtrtID);
         }
 
@@ -234,7 +289,7 @@ namespace DordaVik.Tests
             MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", Members);
             keyDown.Invoke(doctors.TextBox, new object[] { new KeyEventArgs(Keys.Down) });
             keyDown.Invoke(doctors.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
-            Assert.Equal("王建国", doctors.Text);
+            Assert.Equal("赵建国", doctors.Text);
             Assert.Equal("D441900000001", Get<string>("DrInsuCode"));
 
             Assert.Equal(new[] { "【7104】医保电子处方撤销成功！" }, Click("btnCancel_Click"));
@@ -242,7 +297,7 @@ namespace DordaVik.Tests
             Assert.Equal("N", (string)record["Upload"]);
             Assert.Equal("已撤销", (string)record["RxStasName"]);
             Assert.Equal("患者要求退药", (string)record["UndoRea"]);
-            Assert.Equal("王建国", (string)record["UndoDrName"]);
+            Assert.Equal("赵建国", (string)record["UndoDrName"]);
             Assert.Equal("C", (string)Sql("SELECT Status FROM HIS_Prescription WHERE PrescNo = '" + presc + "'")[0]["Status"]);
 
             Get<UIRadioButtonGroup>("rg_type").SelectedIndex = 2;
