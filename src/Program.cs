@@ -101,6 +101,9 @@ namespace DordaVik
             {
                 case "SignIn":
                     return new SignInProcess().Process(input);
+                case "PrescriptionCirculation":
+                    Common.tools.ShowAppDiaglog(new Forms.PrescriptionCirculation(Helper.JsonHelper.getDestValue(input, "certno")));
+                    return new CallResult(0, "电子处方流转窗口已关闭", "");
                 case "IPSettlement":
                     return hisReturn(new IPSettlementService().Charge(operation, input));
                 case "IPSettlementCancel":

@@ -37,7 +37,7 @@ namespace DordaVik.Forms
             cbMedType.Items.AddRange(new object[] { "11 普通门诊", "12 门诊挂号", "13 急诊", "14 门诊慢特病" });
             cbMedType.SelectedIndex = Math.Max(0, cbMedType.FindString(Global.pat.medType + " "));
             AddControl("医疗类别", cbMedType);
-            AddRow("门诊号", Global.pat.adm_Dr, false).Name = "tbIptOtpNo";
+            AddRow("门诊号", Global.pat.adm_Dr.ToString(), false).Name = "tbIptOtpNo";
             AddRow("诊断编码", "", false).Name = "tbDiagCode";
             AddRow("诊断名称", "", false).Name = "tbDiagName";
             AddRow("科室编码", "", false).Name = "tbDeptCode";

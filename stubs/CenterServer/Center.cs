@@ -9,7 +9,7 @@ using Newtonsoft.Json.Linq;
 
 namespace DordaVik.Stubs
 {
-    class Center
+    partial class Center
     {
         // Seed data (insured persons, catalogues) read from seed.json.
         public readonly JArray persons;
@@ -34,6 +34,7 @@ namespace DordaVik.Stubs
             persons = seed["persons"] as JArray ?? new JArray();
             catalogue = seed["catalogue"] as JArray ?? new JArray();
             seedData = seed;
+            stores = seed["stores"] as JArray ?? new JArray();
 
             trades = new Dictionary<string, Func<JObject, JObject, JObject>>
             {
@@ -74,6 +75,13 @@ namespace DordaVik.Stubs
                 { "1201", Medins }, // 医药机构信息获取
                 { "3301", ContrastUpload }, // 目录对照上传
                 { "3302", ContrastCancel }, // 目录对照撤销
+                { "7101", RxUploadChk },     // 电子处方上传预核验
+                { "7102", RxFixmedinsSign }, // 电子处方医保电子签名
+                { "7103", RxFileUpld },      // 电子处方上传
+                { "7104", RxUndo },          // 电子处方撤销
+                { "7105", RxDetlQuery },     // 电子处方信息查询
+                { "7106", RxChkInfoQuery },  // 电子处方审核结果查询
+                { "7107", RxSetlInfoQuery }, // 电子处方取药结果查询
             };
         }
 
@@ -89,6 +97,10 @@ namespace DordaVik.Stubs
             string infno = (string)env["infno"];
             if (string.IsNullOrEmpty(infno))
                 return Reply(-1, "缺少交易编号infno", null);
+
+            JObject own = OwnReply(infno, env); // 7108, 7109 (Center.Prescription.cs)
+            if (own != null)
+                return own;
 
             Func<JObject, JObject, JObject> trade;
             if (!trades.TryGetValue(infno, out trade))

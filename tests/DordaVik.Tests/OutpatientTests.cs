@@ -72,7 +72,7 @@ namespace DordaVik.Tests
             Global.pat.certNO = Global.pat.mdtrtcertNO = certno;
             Global.pat.mdtrtcertType = "02";
             Global.pat.psn_no = psnNo;
-            Global.pat.adm_Dr = admDr;
+            Global.pat.adm_Dr = int.Parse(admDr);
             JObject data = new JObject { { "psn_no", psnNo }, { "insutype", "310" }, { "begntime", "2026-12-13 09:00:00" }, { "mdtrt_cert_type", "02" },
                 { "mdtrt_cert_no", certno }, { "ipt_otp_no", "T" + (++otpNo) }, { "dept_code", "NK01" }, { "dept_name", "内科" }, { "dr_name", "赵医生" } };
             JObject rtn = new InvokeHelper().invokeCenterService(TradeEnum.OutpatientRegistration, new JObject { { "data", data } });
@@ -147,7 +147,7 @@ namespace DordaVik.Tests
         [Fact]
         public void RegisterOPReturnsTheRegistrationOfThePanel()
         {
-            Global.pat.adm_Dr = "1002";
+            Global.pat.adm_Dr = 1002;
             ChooseCard("02", LiSi);
             Answer<OutPatRegisterForm>(f =>
             {
@@ -195,7 +195,7 @@ namespace DordaVik.Tests
             Assert.Equal(0, new OPFeeUploadProcess().Process(new JObject()).Code);
             Assert.Equal("38.5", SumFee());
 
-            Global.pat.adm_Dr = "9999";
+            Global.pat.adm_Dr = 9999;
             CallResult cr = new OPFeeUploadProcess().Process(new JObject());
             Assert.Equal("费用上传", cr.ErrMsg);
             Assert.Contains("没有需要上传的费用明细", cr.Data);
