@@ -11,6 +11,8 @@ exe=src/bin/Debug/net48/DordaVik.exe
 setting() { sed -n "s/.*key=\"$1\" value=\"\([^\"]*\)\".*/\1/p" "$exe.config"; }
 port() { setting "$1" | sed 's#.*:\([0-9]*\)/*$#\1#'; }
 mkdir -p .run
+# the IRIS database is made anew when its schema or seed has changed since it was made
+for f in stubs/IrisServer/schema.sql stubs/IrisServer/seed.sql; do [ .run/iris.db -nt "$f" ] || rm -f .run/iris.db; done
 mono stubs/CenterServer/bin/Debug/net48/CenterServer.exe --port "$(port centerURL)" \
   --paasid dordavik --secret dordavik-secret >.run/center.log 2>&1 &
 center=$!
