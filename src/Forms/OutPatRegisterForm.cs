@@ -117,6 +117,10 @@ namespace DordaVik.Forms
             registerInfo.Add("data", new JObject { { "data", joData } });
             registerInfo.Add("mdtrtinfo", joMdtrt);
             registerInfo.Add("diseinfo", new JArray(joDise));
+            // 登记的医疗类别与诊断即本次就诊的
+            Global.pat.medType = medType;
+            Global.pat.DiseasecCode = Value("tbDiagCode");
+            Global.pat.DiseasecName = Value("tbDiagName");
             DialogResult = DialogResult.OK;
         }
     }

@@ -563,6 +563,7 @@ namespace DordaVik.Stubs
                     fee["setl_id"] = setlId;
                 visit["setl_id"] = setlId;
                 visit["setlinfo"] = setlinfo.DeepClone();
+                visit["setlinfo"]["vali_flag"] = "1";
             }
             return new JObject { { "setlinfo", setlinfo }, { "setldetail", new JArray(detail) } };
         }

@@ -249,7 +249,10 @@ namespace DordaVik.Tests
             Assert.Equal("36000000000000000002", (string)reg["PersonalNO"]);
             Assert.Equal(Global.pat.mdtrtID, (string)Sql("SELECT MdtrtID FROM HIS_Visit WHERE AdmID = 1002")[0]["MdtrtID"]);
             Assert.Equal("36000000000000000002", (string)Sql("SELECT PsnNo FROM HIS_Patient WHERE CertNo = '" + Li + "'")[0]["PsnNo"]);
-            Assert.Equal(Global.pat.mdtrtID, (string)Sql("SELECT MdtrtID FROM BS_MedInsuPresCiruUploadPreCheck WHERE HospRxno = '" + presc + "'")[0]["MdtrtID"]);
+            JObject preCheck = (JObject)Sql("SELECT MdtrtID, MedType FROM BS_MedInsuPresCiruUploadPreCheck WHERE HospRxno = '" + presc + "'")[0];
+            Assert.Equal(Global.pat.mdtrtID, (string)preCheck["MdtrtID"]);
+            // the medical type registered on the panel, not the card's
+            Assert.Equal("11", (string)preCheck["MedType"]);
         }
 
         [Fact]
