@@ -11,6 +11,7 @@ using DordaVik.Helper;
 using DordaVik.Variables;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static DordaVik.Tests.Dialogs;
 
 namespace DordaVik.Tests
 {
@@ -25,31 +26,6 @@ namespace DordaVik.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(ReadCardAPI.CardFile));
             File.Delete(ReadCardAPI.CardFile);
             File.Delete(NationECCode.VoucherFile);
-        }
-
-        // Runs act on the first shown form of type T, from a timer of the dialog's own message loop.
-        static void Answer<T>(Action<T> act) where T : Form
-        {
-            Timer t = new Timer { Interval = 30 };
-            t.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                t.Dispose();
-                act(form);
-            };
-            t.Start();
-        }
-
-        static C Find<C>(Control parent, Func<C, bool> match) where C : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is C cc && match(cc)) return cc;
-                C inner = Find(c, match);
-                if (inner != null) return inner;
-            }
-            return null;
         }
 
         static void Click(Form f, string text) => Find<Button>(f, b => b.Text == text).PerformClick();

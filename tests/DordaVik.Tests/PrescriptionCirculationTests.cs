@@ -11,6 +11,7 @@ using DordaVik.Variables;
 using Newtonsoft.Json.Linq;
 using Sunny.UI;
 using Xunit;
+using static DordaVik.Tests.Dialogs;
 
 namespace DordaVik.Tests
 {
@@ -140,31 +141,6 @@ namespace DordaVik.Tests
             Assert.Equal(new[] { "【7103】电子处方上传成功！" }, Click("btnPresUpload_Click"));
             hiRxno = Get<string>("hiRxno");
             return presc;
-        }
-
-        // Answers the first shown dialog of type T from a timer of its own message loop.
-        static void Answer<T>(Action<T> act) where T : Form
-        {
-            Timer t = new Timer { Interval = 30 };
-            t.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null) return;
-                t.Dispose();
-                act(dialog);
-            };
-            t.Start();
-        }
-
-        static C Find<C>(Control parent, Func<C, bool> match) where C : Control
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is C cc && match(cc)) return cc;
-                C inner = Find(c, match);
-                if (inner != null) return inner;
-            }
-            return null;
         }
 
         #endregion
