@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;
@@ -17,6 +18,12 @@ namespace DordaVik
         {
             Console.OutputEncoding = new System.Text.UTF8Encoding(false);
             loadSettings();
+            // 窗口事件中的异常：记日志并提示，窗口继续
+            Application.ThreadException += (sender, e) =>
+            {
+                Global.writeLog("Application.ThreadException", "", e.Exception.ToString());
+                MessageBox.Show(e.Exception.Message);
+            };
             if (args.Length > 0)
             {
                 Console.WriteLine(execute(string.Join(" ", args)));

@@ -2,11 +2,11 @@
 // (ReadCardAPI, IDCardData) and the medical-insurance electronic-voucher scanner's library
 // (NationECCode). The card or voucher "on the reader" is the file Devices/IDCard.json or
 // Devices/ECVoucher.json in the program's folder (README); no file means nothing on the reader.
+using System;
 using System.IO;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.Variables;
 
 namespace DordaVik.CardReaders
 {
@@ -33,7 +33,7 @@ namespace DordaVik.CardReaders
     /// <summary>身份证读卡器接口：读卡器总在 USB 端口 1001，卡为 Devices/IDCard.json</summary>
     public static class ReadCardAPI
     {
-        public static string CardFile { get { return Path.Combine(Global.curEvt.path, "Devices", "IDCard.json"); } }
+        public static string CardFile { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Devices", "IDCard.json"); } }
 
         public static int Syn_FindReader() { return 1001; }
         public static int Syn_GetCOMBaud(int port, ref int baud) { baud = 115200; return 0; }
@@ -59,7 +59,7 @@ namespace DordaVik.CardReaders
     /// <summary>电子凭证读码器接口：扫到的凭证为 Devices/ECVoucher.json</summary>
     public static class NationECCode
     {
-        public static string VoucherFile { get { return Path.Combine(Global.curEvt.path, "Devices", "ECVoucher.json"); } }
+        public static string VoucherFile { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Devices", "ECVoucher.json"); } }
 
         // 输出 {code, message, data}：code "0" 时 data 为凭证内容
         public static int NationEcTrans(string inData, StringBuilder outData)
