@@ -80,7 +80,7 @@ namespace DordaVik.Forms
                 joInput.Add("RxTypeCode", JsonHelper.getDestValue(JoInput, "rxTypeCode"));
                 joInput.Add("PrscTime", JsonHelper.getDestValue(JoInput, "prscTime"));
                 joInput.Add("RxDrugCnt", JsonHelper.getDestValue(JoInput, "rxDrugCnt"));
-                joInput.Add("ValiDays", JsonHelper.getDestValue(JoInput, "mdtrtCertType"));
+                joInput.Add("ValiDays", JsonHelper.getDestValue(JoInput, "valiDays"));
                 joInput.Add("ValiEndTime", JsonHelper.getDestValue(JoInput, "valiEndTime"));
                 joInput.Add("MedType", JsonHelper.getDestValue(JoInput, "mdtrtinfo.medType"));
                 joInput.Add("IptOtpNo", JsonHelper.getDestValue(JoInput, "mdtrtinfo.iptOtpNo"));
@@ -198,9 +198,9 @@ namespace DordaVik.Forms
             Sqlstr = Sqlstr + " and OccurTime>'" + dt_ST_Process.Text + "'";
             Sqlstr = Sqlstr + " and OccurTime<'" + dt_ET_Process.Text + "'";
             Sqlstr += " and Upload= 'Y'";
-            if (tb_CertnoQuery.Text != "")
+            if (uiTextBox1.Text != "")
             {
-                Sqlstr = Sqlstr + " and Certno='" + tb_CertnoQuery.Text.Replace("'", "''") + "'";
+                Sqlstr = Sqlstr + " and Certno='" + uiTextBox1.Text.Replace("'", "''") + "'";
             }
             switch (rg_type.SelectedIndex)
             {

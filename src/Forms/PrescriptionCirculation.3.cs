@@ -210,7 +210,7 @@ namespace DordaVik.Forms
             foreach (DataGridViewRow item in dgvRxDetail.Rows)
             {
                 JObject medinsParam = new JObject();
-                medinsParam.Add("medListCodg", "ZA09FAB0148010104520");
+                medinsParam.Add("medListCodg", item.Cells["medListCodg"].Value.ToString());       //药品医保目录编码
                 medinsParam.Add("cnt", item.Cells["drugTotlcnt"].Value.ToString());       //药品数量
                 medinsProdInvChgDDTOList.Add(medinsParam);
             }
@@ -373,7 +373,6 @@ namespace DordaVik.Forms
             this.dt_ET_PPC.Text = System.DateTime.Now.ToString("yyyy-MM-dd 23:59:59");
 
 
-            this.tb_CertNo.Text = "110101199001011234";
             this.rg_type.SelectedIndex = 0;
 
             JObject reqjson = hIS.GetHosUserInfo("");//医生查询

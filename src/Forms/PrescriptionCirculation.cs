@@ -345,8 +345,8 @@ namespace DordaVik.Forms
             inputJson["mdtrtinfo"]["fixmedinsName"] = Global.inf.hospitalName;
             inputJson["mdtrtinfo"]["psnNo"] = Global.pat.psn_no;
             inputJson["mdtrtinfo"]["medType"] = Global.pat.medType;
-            inputJson["mdtrtinfo"]["dise_codg"] = Global.pat.DiseasecCode;
-            inputJson["mdtrtinfo"]["dise_name"] = Global.pat.DiseasecName;
+            inputJson["mdtrtinfo"]["diseCodg"] = Global.pat.DiseasecCode;
+            inputJson["mdtrtinfo"]["diseName"] = Global.pat.DiseasecName;
             inputJson["insuPlcNo"] = Global.pat.insuplc_admdvs;
             inputJson["rx_exra_attr_code"] = "01"; //电子处方额外属性代码  01-确认是门慢处方，其他为普通处方
 
@@ -435,7 +435,7 @@ namespace DordaVik.Forms
             }
 
             //电子签名入库
-            if (insertPresCirSignResult(inputMsg, originalValue, originalRxFile, output, out rtnVal) != 0)
+            if (insertPresCirSignResult(rxSignInfo, originalValue, originalRxFile, output, out rtnVal) != 0)
             {
                 MessageBox.Show("【7102】电子处方医保电子签名成功，调用IRIS服务插入记录失败：" + rtnVal);
                 return;

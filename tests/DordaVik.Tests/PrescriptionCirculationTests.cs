@@ -163,7 +163,11 @@ namespace DordaVik.Tests
             JObject check = (JObject)Sql("SELECT * FROM BS_MedInsuPresCiruUploadPreCheck WHERE HospRxno = '" + presc + "'")[0];
             Assert.Equal(hiRxno, (string)check["HiRxno"]);
             Assert.Equal("陈静", (string)check["PharName"]);
+            Assert.Equal("3", (string)check["ValiDays"]);
+            Assert.Equal("J06.900", (string)check["DiseCodg"]);
+            Assert.Equal("急性上呼吸道感染", (string)check["DiseName"]);
             JObject sign = (JObject)Sql("SELECT * FROM BS_MedInsuPresCiruSignRecord WHERE HospRxno = '" + presc + "'")[0];
+            Assert.Equal("1", (string)sign["Extras"]);
             Assert.StartsWith("%PDF-", System.Text.Encoding.ASCII.GetString(Convert.FromBase64String((string)sign["OriginalRxFile"])));
             JObject record = (JObject)Sql("SELECT * FROM BS_MedInsuPresCiruUploadRecord WHERE HospRxno = '" + presc + "'")[0];
             Assert.Equal("Y", (string)record["Upload"]);
@@ -182,6 +186,7 @@ namespace DordaVik.Tests
         public void UploadTabChecksIdNumberChosenPrescriptionAndPharmacist()
         {
             Open(Wang);
+            Assert.Equal(Wang, Get<UITextBox>("tb_CertNo").Text);
             Get<UITextBox>("tb_CertNo").Text = "";
             Assert.Equal(new[] { "请先输入患者身份证号进行查找患者未结算处方信息！" }, Click("btnReadCard_Click"));
 
@@ -291,7 +296,11 @@ namespace DordaVik.Tests
             Assert.Equal(new[] { "请先查询电子处方信息！" }, Click("uiButton5_Click"));
 
             Uploaded(out string hiRxno);
-            Get<UITextBox>("tb_CertnoQuery").Text = Zhang;
+            // the tab's own ID box filters the records
+            Get<UITextBox>("uiTextBox1").Text = Li;
+            Click("btn_QueryUploadInfo_Click");
+            Assert.DoesNotContain(((DataTable)Get<UIDataGridView>("dgv_PresUploadInfo").DataSource)?.Rows.Cast<DataRow>() ?? new DataRow[0], r => (string)r["HiRxno"] == hiRxno);
+            Get<UITextBox>("uiTextBox1").Text = Zhang;
             Click("btn_QueryUploadInfo_Click");
             Select(Get<UIDataGridView>("dgv_PresUploadInfo"), "HiRxno", hiRxno);
 
@@ -340,12 +349,13 @@ namespace DordaVik.Tests
 
             Assert.Empty(Click("btnQueryDrugStoreInfo_Click"));
             UIDataGridView stores = Get<UIDataGridView>("dgvStore");
-            Assert.Equal(new[] { "P44190000101", "P44190000102" }, ((DataTable)stores.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["fixmedinsCode"]));
+            // only the store that holds both drugs of the prescription in their counts
+            Assert.Equal(new[] { "P44190000101" }, ((DataTable)stores.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["fixmedinsCode"]));
 
-            Select(stores, "fixmedinsCode", "P44190000102");
+            Select(stores, "fixmedinsCode", "P44190000101");
             Assert.Empty(Click("btnQueryStoreDrug_Click"));
             DataTable stock = (DataTable)Get<UIDataGridView>("dgvInventory").DataSource;
-            Assert.Equal("否", stock.Select("medListCodg = 'XJ01CAA040A001010100001'")[0]["enough"]);
+            Assert.Equal("30", Convert.ToString(stock.Select("medListCodg = 'XJ01CAA040A001010100001'")[0]["invCnt"]));
             Assert.Equal("是", stock.Select("medListCodg = 'ZA09FAB0148010104520'")[0]["enough"]);
         }
     }
