@@ -6,13 +6,22 @@ namespace DordaVik.Business
 {
     class IPPreSettlementProcess : AbstractProcess
     {
-        public override CallResult Process(JObject joInput)
+        /// <summary>
+        /// 预结算(2303)与结算(2304)的入参：调用方的 settlement 加本次就诊的人员与凭证
+        /// </summary>
+        internal static JObject settlementInput(JObject joInput)
         {
             JObject jsonInput = JObject.Parse(JsonHelper.getDestValue(joInput, "settlement"));
             jsonInput["psn_no"] = Global.pat.psn_no;
             jsonInput["mdtrt_id"] = Global.pat.mdtrtID;
             jsonInput["mdtrt_cert_type"] = Global.pat.mdtrtcertType;
             jsonInput["mdtrt_cert_no"] = Global.pat.mdtrtcertNO;
+            return jsonInput;
+        }
+
+        public override CallResult Process(JObject joInput)
+        {
+            JObject jsonInput = settlementInput(joInput);
             JObject jo1 = new JObject();
             jo1.Add("data", jsonInput);
             JObject jobj2 = invoker.invokeCenterService(TradeEnum.InpatientPreSettlement, jo1);

@@ -1,5 +1,4 @@
 using DordaVik.Helper;
-using DordaVik.Variables;
 using Newtonsoft.Json.Linq;
 
 namespace DordaVik.Business
@@ -16,11 +15,7 @@ namespace DordaVik.Business
 
         public override CallResult Process(JObject joDscg)
         {
-            JObject jsonInput = JObject.Parse(JsonHelper.getDestValue(OrginalInput, "settlement"));
-            jsonInput["psn_no"] = Global.pat.psn_no;
-            jsonInput["mdtrt_id"] = Global.pat.mdtrtID;
-            jsonInput["mdtrt_cert_type"] = Global.pat.mdtrtcertType;
-            jsonInput["mdtrt_cert_no"] = Global.pat.mdtrtcertNO;
+            JObject jsonInput = IPPreSettlementProcess.settlementInput(OrginalInput);
             JObject jo1 = new JObject();
             jo1.Add("data", jsonInput);
             JObject jobj2 = invoker.invokeCenterService(TradeEnum.InpatientSettlement, jo1);
