@@ -41,7 +41,7 @@ namespace DordaVik.Business
             {
                 // The loop repeats for as long as SingleDownload returns 0. Each pass asks the
                 // platform again for the current maximum version, so it stops on the first
-                // download or import that fails.
+                // version query, download or import that fails.
                 while (code == 0)
                 {
                     Newtonsoft.Json.Linq.JObject jo = mIS.getDirectoryMaxVersionNO(directoryType);
@@ -53,8 +53,7 @@ namespace DordaVik.Business
                         VerChangeEvent?.Invoke(this, maxVer);
                     }
                     code = JsonHelper.parseIrisRtnValue(jo, out errorMessage);
-                    // This overwrites the code parsed from the version reply, so only the download
-                    // result controls the loop.
+                    if (code != 0) return code;
                     code = SingleDownload(maxVer, directoryType, uiProcessBar, out errorMessage);
                 }
                 return code;

@@ -24,9 +24,10 @@ namespace DordaVik.Business
                 var result = tools.ShowAppDiaglog(choose);
                 if (result == DialogResult.OK)
                 {
-                    // Clears the previous patient's business type and defaults certificate type to
-                    // "01" before any branch runs.
+                    // Clears the previous patient's business type and name and defaults certificate
+                    // type to "01" before any branch runs.
                     Global.businessType = "";
+                    Global.pat.name = "";
                     Global.pat.certType = "01";
                     if (choose.cardType == "01")
                     {
@@ -81,9 +82,10 @@ namespace DordaVik.Business
                             }
                             JObject jo = JObject.Parse(msg);
                             Global.pat.certType = "01";
-                            // Only the medical certificate number is set from the card; certNO
-                            // stays as before until the patient info reply fills it.
-                            Global.pat.mdtrtcertNO = jo.getDestValue("IDCardNo");
+                            // The card's number serves as both certificate number and medical
+                            // certificate number.
+                            Global.pat.certNO = Global.pat.mdtrtcertNO = jo.getDestValue("IDCardNo");
+                            Global.pat.name = jo.getDestValue("Name");
                             Global.pat.insuplc_admdvs = Global.pat.card.SearchAdmCode;
                             r = 0;
                         }
@@ -141,7 +143,7 @@ namespace DordaVik.Business
             JObject jo = new JObject();
             JObject joInput = new JObject();
             joInput.Add("mdtrt_cert_type", Global.pat.mdtrtcertType);
-            joInput.Add("mdtrt_cert_no", Utils.ConvertMdtrtcertNo(true));
+            joInput.Add("mdtrt_cert_no", Utils.ConvertMdtrtcertNo(false));
             joInput.Add("card_sn", Global.pat.card.SN);
             joInput.Add("begntime", Utils.GetShortDateTimeNow());
             joInput.Add("psn_cert_type", Global.pat.certType);

@@ -125,13 +125,15 @@ namespace DordaVik.Helper
                 {
 
                     // When there is no HTTP response, such as a timeout or DNS failure,
-                    // we.Response is null. The outer catch then reports the
-                    // NullReferenceException.
+                    // we.Response is null. The outer catch then reports the network error.
                     HttpWebResponse httpWebResponse = (HttpWebResponse)we.Response;
+                    if (httpWebResponse == null) throw;
 
                     Stream s = httpWebResponse.GetResponseStream();
                     StreamReader streamReader = new StreamReader(s, Encoding.UTF8);
                     string str = streamReader.ReadToEnd();
+                    streamReader.Close();
+                    httpWebResponse.Close();
                     // A non-2xx reply keeps the raw server text inside the -99 error JSON. pErrMsg
                     // stays empty.
                     outputData = (JsonHelper.setExceptionJson(-99, "异常返回", str)).ToString();
@@ -154,10 +156,10 @@ namespace DordaVik.Helper
             }
             catch (Exception ex)
             {
-                // joDest may already hold parsed reply fields here, and Add throws if infcode or
-                // err_msg already exists.
-                joDest.Add("infcode", -1);
-                joDest.Add("err_msg", "调用中心服务异常invokeCenterService(1):" + ex.Message);
+                // joDest may already hold parsed reply fields here; infcode and err_msg replace
+                // any that the reply had.
+                joDest["infcode"] = -1;
+                joDest["err_msg"] = "调用中心服务异常invokeCenterService(1):" + ex.Message;
 
                 outputData = JsonHelper.toJsonString(joDest);
                 return -1;
@@ -189,6 +191,8 @@ namespace DordaVik.Helper
             string msg = string.Empty;
             int result = 0;
             outputData = "";
+            FileStream fsDown = null;
+            HttpWebResponse response = null;
             //下载文件的时候读取安装目录下的Download/文件夹
             try
             {
@@ -217,7 +221,7 @@ namespace DordaVik.Helper
                 {
                     System.IO.File.Delete(path);
                 }
-                FileStream fsDown = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                fsDown = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Global.curEvt.URL);
                 httpWebRequest.Method = "POST";
                 string nonce = Guid.NewGuid().ToString();
@@ -267,7 +271,7 @@ namespace DordaVik.Helper
 
                 // A non-2xx status throws WebException here. The catch then reports -100, and the
                 // empty file is left on disk.
-                HttpWebResponse response = httpWebRequest.GetResponse() as HttpWebResponse;
+                response = httpWebRequest.GetResponse() as HttpWebResponse;
                 Stream iStream = response.GetResponseStream();
                 // Copies the reply in 100 KB blocks. Read returns 0 only at end of stream.
                 byte[] buffer = new byte[102400];
@@ -290,6 +294,7 @@ namespace DordaVik.Helper
             {
                 result = -100;
                 msg = ex.Message;
+                (ex as WebException)?.Response?.Close();
                 dynamic odest = new JObject();
                 odest.errorCode = result;
                 odest.errorMessage = msg;
@@ -298,6 +303,8 @@ namespace DordaVik.Helper
             }
             finally
             {
+                fsDown?.Close();
+                response?.Close();
                 Global.writeLog("DownloadCenterFile(" + Global.curEvt.URL + ")", inputData, outputData);
             }
             return 0;

@@ -353,14 +353,17 @@ namespace DordaVik.Stubs
         }
 
         // 1101 人员信息获取: input {data:{mdtrt_cert_type, mdtrt_cert_no, card_sn, begntime, psn_cert_type, certno, psn_name}}
-        // -> output {baseinfo, insuinfo:[…], idetinfo:[]}. An electronic voucher (01) is the person of its certno,
-        // other certificates the person whose certno is mdtrt_cert_no.
+        // -> output {baseinfo, insuinfo:[…], idetinfo:[]}: the person whose certno is mdtrt_cert_no (an electronic
+        // voucher (01) sends its certificate number there); a certno or psn_name sent too must be that person's.
         JObject PatientInfo(JObject env, JObject input)
         {
             JObject data = input["data"] as JObject;
-            string certType = Required(data, "mdtrt_cert_type");
+            Required(data, "mdtrt_cert_type");
             string certNo = Required(data, "mdtrt_cert_no");
-            JObject p = PersonByCertno(certType == "01" ? Required(data, "certno") : certNo);
+            JObject p = PersonByCertno(certNo);
+            foreach (string f in new[] { "certno", "psn_name" })
+                if (!string.IsNullOrEmpty((string)data[f]) && (string)data[f] != (string)p[f])
+                    throw new Exception(f + ":" + data[f] + "与证件号码" + certNo + "的参保人不符");
             DateTime brdy = DateTime.Parse((string)p["brdy"]);
             int age = DateTime.Today.Year - brdy.Year - (DateTime.Today < brdy.AddYears(DateTime.Today.Year - brdy.Year) ? 1 : 0);
             JObject baseinfo = new JObject();

@@ -78,7 +78,7 @@ namespace DordaVik.Tests
             Assert.Equal(LiSi, Global.pat.certNO);
             Assert.Equal("36000000000000000002", Global.pat.psn_no);
             Assert.Equal("01101", Global.businessType);
-            // the centre gets the token at card reading, the certificate number afterwards
+            // the token is the voucher's own number; the centre gets the certificate number
             Assert.Equal("EC-TOKEN-1", DordaVik.Common.Utils.ConvertMdtrtcertNo(true));
             Assert.Equal(LiSi, DordaVik.Common.Utils.ConvertMdtrtcertNo(false));
         }
@@ -95,6 +95,11 @@ namespace DordaVik.Tests
             Assert.Equal(0, new ReadCardProcess().Process(new JObject()).Code);
             Assert.Equal("张三", Global.pat.name);
             Assert.Equal(ZhangSan, Global.pat.mdtrtcertNO);
+
+            // the card read after another patient is asked for as the card's person alone
+            ChooseCard("02");
+            Assert.Equal(0, new ReadCardProcess().Process(new JObject()).Code);
+            Assert.Equal(LiSi, Global.pat.certNO);
         }
 
         [Fact]

@@ -1,3 +1,7 @@
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
 using DordaVik.Business;
 using DordaVik.Helper;
 using DordaVik.Variables;
@@ -62,6 +66,40 @@ namespace DordaVik.Tests
             // a transport failure (non-2xx reply) carries errorCode and the server's text
             Assert.Equal(-1, JsonHelper.parseCenterRtnValue(JsonHelper.setExceptionJson(-99, "异常返回", "502 Bad Gateway"), out msg));
             Assert.Equal("异常返回502 Bad Gateway", msg);
+        }
+
+        [Fact]
+        public void AFailingGatewayGivesItsTextAndReleasesTheDownloadFile()
+        {
+            string url = "http://127.0.0.1:" + Servers.FreePort() + "/", centre = Global.curEvt.URL;
+            HttpListener gateway = new HttpListener();
+            gateway.Prefixes.Add(url);
+            gateway.Start();
+            new Thread(() =>
+            {
+                byte[] text = Encoding.UTF8.GetBytes("502 网关错误");
+                for (int i = 0; i < 2; i++) // the trade, then the download
+                {
+                    HttpListenerContext ctx = gateway.GetContext();
+                    ctx.Response.StatusCode = 502;
+                    ctx.Response.OutputStream.Write(text, 0, text.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            Global.curEvt.URL = url;
+            try
+            {
+                string output = "", err = "";
+                Assert.Equal(-1, new InvokeRestCenter().Business("{}", ref output, ref err));
+                Assert.Contains("502 网关错误", output);
+                Assert.Equal(-1, new InvokeRestCenter().DownloadFile("{\"input\":{\"fsDownloadIn\":{\"filename\":\"failed.zip\"}}}", ref output));
+                File.Open(Path.Combine(Global.curEvt.path, "Download", "failed.zip"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+            }
+            finally
+            {
+                Global.curEvt.URL = centre;
+                gateway.Close();
+            }
         }
 
         [Fact]
