@@ -197,7 +197,7 @@ namespace DordaVik.Forms
             Sqlstr = Sqlstr + " and Interface_Dr= " + Global.inf.interfaceDr.ToString();
             Sqlstr = Sqlstr + " and OccurTime>'" + dt_ST_Process.Text + "'";
             Sqlstr = Sqlstr + " and OccurTime<'" + dt_ET_Process.Text + "'";
-            Sqlstr += " and Upload= 'Y'";
+            if (rg_type.SelectedIndex != 2) Sqlstr += " and Upload= 'Y'";//选“已撤销”时只按下面的条件查
             if (uiTextBox1.Text != "")
             {
                 Sqlstr = Sqlstr + " and Certno='" + uiTextBox1.Text.Replace("'", "''") + "'";
@@ -239,7 +239,7 @@ namespace DordaVik.Forms
             }
             else
             {
-                int k = dgv_PresUploadInfo.CurrentRow.Index;
+                int k = ((DataTable)dgv_PresUploadInfo.DataSource).Rows.IndexOf(((DataRowView)dgv_PresUploadInfo.CurrentRow.DataBoundItem).Row);
                 DataTable dtuploadInfo = (DataTable)dgv_PresUploadInfo.DataSource;
                 string HiRxno = dtuploadInfo.Rows[k]["HiRxno"].ToString();
                 string FixmedinsCode = dtuploadInfo.Rows[k]["FixmedinsCode"].ToString();

@@ -31,7 +31,7 @@ namespace DordaVik.Forms
                 MessageBox.Show("请先查询电子处方预核验信息！");
                 return;
             }
-            int num = dgv_PresPreChekInfo.CurrentRow.Index;                 //列表行号，传给下面单个人用来确定医保区划
+            int num = ((DataTable)dgv_PresPreChekInfo.DataSource).Rows.IndexOf(((DataRowView)dgv_PresPreChekInfo.CurrentRow.DataBoundItem).Row);                 //当前行在表中的行号，传给下面单个人用来确定医保区划
             DataTable dataTable = (DataTable)dgv_PresPreChekInfo.DataSource;
             Global.pat.insuplc_admdvs = dataTable.Rows[num]["InsuPlcNo"].ToString();   //患者医保所属统筹区编码
 
@@ -266,7 +266,7 @@ namespace DordaVik.Forms
                 MessageBox.Show("请先查询电子处方信息！");
                 return;
             }
-            int num = dgv_PresUploadInfo.CurrentRow.Index;              //列表行号，传给下面单个人用来确定医保区划
+            int num = ((DataTable)dgv_PresUploadInfo.DataSource).Rows.IndexOf(((DataRowView)dgv_PresUploadInfo.CurrentRow.DataBoundItem).Row);              //当前行在表中的行号，传给下面单个人用来确定医保区划
             DataTable dataTable = (DataTable)dgv_PresUploadInfo.DataSource;
 
             string HiRxno = dataTable.Rows[num]["HiRxno"].ToString();

@@ -83,7 +83,7 @@ namespace DordaVik.Forms
 
         public string DocumentToBase64Str(string fileName)
         {           //传入文件的路径可自动转为BASE64的str
-            FileStream file = new FileStream(fileName, FileMode.Open);
+            FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             byte[] bt = new byte[file.Length];
             file.Read(bt, 0, bt.Length);
             string base64str = Convert.ToBase64String(bt);

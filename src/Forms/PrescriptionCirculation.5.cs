@@ -498,8 +498,8 @@ namespace DordaVik.Forms
             btnPresUpload.Click += new EventHandler(btnPresUpload_Click);
 
             // tb_CancelPres
-            tb_CancelPres.Controls.Add(uiPanel2);
             tb_CancelPres.Controls.Add(dgv_Master);
+            tb_CancelPres.Controls.Add(uiPanel2);
             tb_CancelPres.Location = new Point(0, 40);
             tb_CancelPres.Name = "tb_CancelPres";
             tb_CancelPres.Size = new Size(1434, 704);

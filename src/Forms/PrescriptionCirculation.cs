@@ -180,15 +180,15 @@ namespace DordaVik.Forms
 
                 DataTable dtPresc = null;
                 //是否有处方
-                if (this.dgv_HISRegInfo.Rows[this.dgv_HISRegInfo.CurrentRow.Index].Cells["ID"].Value.ToString() == "")
+                if (this.dgv_HISRegInfo.Rows[0].Cells["ID"].Value.ToString() == "")
                     return;
 
 
                 //处方号
-                presAdmDoc = this.dgv_HISRegInfo.Rows[this.dgv_HISRegInfo.CurrentRow.Index].Cells["doc"].Value.ToString();
-                presAdmLoc = this.dgv_HISRegInfo.Rows[this.dgv_HISRegInfo.CurrentRow.Index].Cells["loc"].Value.ToString();
-                presNo = this.dgv_HISRegInfo.Rows[this.dgv_HISRegInfo.CurrentRow.Index].Cells["prescNo"].Value.ToString();
-                presAdmID = this.dgv_HISRegInfo.Rows[this.dgv_HISRegInfo.CurrentRow.Index].Cells["admID"].Value.ToString();
+                presAdmDoc = this.dgv_HISRegInfo.Rows[0].Cells["doc"].Value.ToString();
+                presAdmLoc = this.dgv_HISRegInfo.Rows[0].Cells["loc"].Value.ToString();
+                presNo = this.dgv_HISRegInfo.Rows[0].Cells["prescNo"].Value.ToString();
+                presAdmID = this.dgv_HISRegInfo.Rows[0].Cells["admID"].Value.ToString();
                 // admID must be an integer string, or int.Parse throws. It is parsed before the
                 // empty-presNo check, so even visits without a prescription need a numeric admID.
                 Global.pat.adm_Dr = int.Parse(presAdmID);
@@ -595,9 +595,9 @@ namespace DordaVik.Forms
 
             //获取处方上传信息
             undoTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            // The row to revoke is taken from the grid's current row. This index matches the
-            // DataTable only while the grid is not sorted or filtered differently from the table.
-            int dgvIndex = this.dgv_Master.CurrentRow.Index;
+            // The row to revoke is the table row bound to the grid's current row, so it is the
+            // chosen one even when the grid is sorted.
+            int dgvIndex = ((DataTable)this.dgv_Master.DataSource).Rows.IndexOf(((DataRowView)this.dgv_Master.CurrentRow.DataBoundItem).Row);
             DataTable dt = (DataTable)this.dgv_Master.DataSource;
             string rxu = dt.Rows[dgvIndex]["HiRxno"].ToString();
             string fCode = dt.Rows[dgvIndex]["FixmedinsCode"].ToString();

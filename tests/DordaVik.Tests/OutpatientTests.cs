@@ -256,18 +256,22 @@ namespace DordaVik.Tests
         {
             Visit(ZhangSan, "36000000000000000001", "1001");
             Global.pat.name = "张三";
-            int rows = 0;
+            int rows = 0, gridTop = 0, panelBottom = -1;
             string header = "";
             Answer<PrescriptionForm>(f =>
             {
                 DataGridView dgv = Find<DataGridView>(f, d => true);
                 rows = dgv.Rows.Count;
                 header = dgv.Columns["mdtrt_id"].HeaderText;
+                gridTop = dgv.Top;
+                panelBottom = f.Controls["uiPanel1"].Bottom;
                 f.Close();
             });
             Assert.Equal(0, new OtherQueryProcess(TradeEnum.HistoryPrescriptionQuery).Process(new JObject()).Code);
             Assert.True(rows >= 1);
             Assert.Equal("就诊ID", header);
+            // the grid begins below the panel
+            Assert.True(gridTop >= panelBottom, gridTop + " " + panelBottom);
         }
 
         [Fact]

@@ -89,6 +89,18 @@ namespace DordaVik.Tests
             return row;
         }
 
+        // An older record of 张三 (uploaded, in the upload records); grids list it before the test's own until sorted newest first.
+        static void Older(string table, bool uploaded)
+        {
+            Sql("INSERT INTO " + table + " (Hospital_Dr, Interface_Dr, HiRxno, PatnName, Certno, OccurTime" + (uploaded ? ", Upload" : "") +
+                ") VALUES (1, 1, 'OLD" + (++seq) + "', '张三', '" + Zhang + "', datetime('now','localtime')" + (uploaded ? ", 'Y'" : "") + ")");
+        }
+
+        static void NewestFirst(UIDataGridView grid)
+        {
+            grid.Sort(grid.Columns["ID"], System.ComponentModel.ListSortDirection.Descending);
+        }
+
         // Runs SQL on the IRIS stand-in (sqlStr), returns the rows.
         static JArray Sql(string sql)
         {
@@ -180,6 +192,13 @@ namespace DordaVik.Tests
             // the centre refuses a second pre-check of an uploaded prescription
             List<string> again = Click("btnUpload_Pre_Click");
             Assert.Contains("已上传，不能重复预核验", again.Single());
+
+            // a file that another program holds open is read too
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "%PDF-1.4");
+            using (new System.IO.FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.Read))
+                Assert.Equal("JVBERi0xLjQ=", form.DocumentToBase64Str(file));
+            System.IO.File.Delete(file);
         }
 
         [Fact]
@@ -255,13 +274,19 @@ namespace DordaVik.Tests
         [Fact]
         public void CancelTabRevokesTheChosenUploadWithReasonAndDoctor()
         {
+            Older("BS_MedInsuPresCiruUploadRecord", true);
             string presc = Uploaded(out string hiRxno);
             Get<UITextBox>("tb_CertnoQuery").Text = Zhang;
             Get<UIRadioButtonGroup>("rg_type").SelectedIndex = 1;
             Click("btnQuery_Click");
             UIDataGridView master = Get<UIDataGridView>("dgv_Master");
             Assert.All(((DataTable)master.DataSource).Rows.Cast<DataRow>(), r => Assert.Equal("Y", r["Upload"]));
+            NewestFirst(master);
             Select(master, "HiRxno", hiRxno);
+            // the grid ends above the panel below it
+            Get<UITabControl>("tc_Main").SelectedIndex = 1;
+            Application.DoEvents();
+            Assert.True(master.Bottom <= Get<UIPanel>("uiPanel2").Top, master.Bounds + " " + Get<UIPanel>("uiPanel2").Bounds);
 
             Assert.Equal(new[] { "请输入撤销原因！" }, Click("btnCancel_Click"));
             Get<UIRichTextBox>("rtb_CancelReason").Text = "患者要求退药";
@@ -287,6 +312,10 @@ namespace DordaVik.Tests
             Get<UIRadioButtonGroup>("rg_type").SelectedIndex = 2;
             Click("btnQuery_Click");
             Assert.Contains(((DataTable)master.DataSource).Rows.Cast<DataRow>(), r => (string)r["HiRxno"] == hiRxno);
+            // the audit tab lists the revoked records too
+            Get<UITextBox>("uiTextBox1").Text = Zhang;
+            Click("btn_QueryUploadInfo_Click");
+            Assert.Contains(((DataTable)Get<UIDataGridView>("dgv_PresUploadInfo").DataSource)?.Rows.Cast<DataRow>() ?? new DataRow[0], r => (string)r["HiRxno"] == hiRxno);
         }
 
         [Fact]
@@ -295,6 +324,7 @@ namespace DordaVik.Tests
             Open(Zhang);
             Assert.Equal(new[] { "请先查询电子处方信息！" }, Click("uiButton5_Click"));
 
+            Older("BS_MedInsuPresCiruUploadRecord", true);
             Uploaded(out string hiRxno);
             // the tab's own ID box filters the records
             Get<UITextBox>("uiTextBox1").Text = Li;
@@ -302,6 +332,7 @@ namespace DordaVik.Tests
             Assert.DoesNotContain(((DataTable)Get<UIDataGridView>("dgv_PresUploadInfo").DataSource)?.Rows.Cast<DataRow>() ?? new DataRow[0], r => (string)r["HiRxno"] == hiRxno);
             Get<UITextBox>("uiTextBox1").Text = Zhang;
             Click("btn_QueryUploadInfo_Click");
+            NewestFirst(Get<UIDataGridView>("dgv_PresUploadInfo"));
             Select(Get<UIDataGridView>("dgv_PresUploadInfo"), "HiRxno", hiRxno);
 
             Assert.Equal(new[] { "【7106】电子处方审核结果查询成功！" }, Click("uiButton5_Click"));
@@ -322,9 +353,11 @@ namespace DordaVik.Tests
             Open(Zhang);
             Assert.Equal(new[] { "请先查询电子处方预核验信息！" }, Click("btn_InsuQuery_Click"));
 
+            Older("BS_MedInsuPresCiruUploadPreCheck", false);
             Uploaded(out string hiRxno);
             Get<UITextBox>("tb_PresCertNo").Text = Zhang;
             Click("tb_QueryPresPreCheck_Click");
+            NewestFirst(Get<UIDataGridView>("dgv_PresPreChekInfo"));
             Select(Get<UIDataGridView>("dgv_PresPreChekInfo"), "HiRxno", hiRxno);
 
             Assert.Empty(Click("btn_InsuQuery_Click"));
