@@ -587,7 +587,7 @@ namespace DordaVik.Forms
             }
 
             //判断撤销医师
-            if (this.cbx_DocInfo.Text == "")
+            if (this.cbx_DocInfo.Text == "" || this.cbx_DocInfo.Text != DrName)
             {
                 MessageBox.Show("请选择撤销医师！");
                 return;
@@ -611,9 +611,8 @@ namespace DordaVik.Forms
             JObject inputJson = new JObject();
             inputJson.Add("hiRxno", rxu);
             inputJson.Add("fixmedinsCode", fCode);
-            // The doctor fields come from the last cbx_DocInfo_AfterSelector call. Typing text
-            // into the box without choosing a row passes the text check above but leaves these
-            // values empty or stale.
+            // The doctor fields come from the last cbx_DocInfo_AfterSelector call; the check above
+            // makes sure the box still shows that doctor.
             inputJson.Add("drCode", DrInsuCode);
             inputJson.Add("undoDrName", DrName);
             // The doctor certificate type is always sent as "01", whichever doctor was selected.

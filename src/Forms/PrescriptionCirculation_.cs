@@ -220,7 +220,11 @@ namespace DordaVik.Forms
                 // later step fails.
                 Global.pat.mdtrtID = MdtrtID;
                 //将医保信息保存到患者表
-                hBus.insertPatCurInsuInfo(patInfo, out errMsg);
+                if (hBus.insertPatCurInsuInfo(patInfo, out errMsg) != 0)
+                {
+                    Msg = JsonHelper.setExceptionJson(-1, "中心登记成功但保存患者医保信息失败，请联系管理员！", errMsg).ToString();
+                    return -1;
+                }
                 //赋值就诊ID
                 upData["mdtrtinfo"]["mdtrt_id"] = MdtrtID;
 
