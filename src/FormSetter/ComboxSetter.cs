@@ -79,6 +79,8 @@ namespace DordaVik.FormSetter
             {
                 DataTableSetter setTable = new DataTableSetter();
                 dt = setTable.setDgvInterfaceDataTable();
+                // An empty dictionary empties the box, so no earlier entries stay.
+                cbx.DataSource = dt;
             }
             else
             {

@@ -81,6 +81,32 @@ namespace DordaVik.Tests
             Assert.Equal(DialogResult.OK, dr);
             Assert.Equal("440300", g.code);
             Assert.Equal("深圳市", g.name);
+
+            // a double-click on a column header picks nothing (raised as .NET's grid raises it; Mono's raises none)
+            g = Lookup("州", (f, grid) =>
+            {
+                f.GetType().GetMethod("dbAdmdvs_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(0, -1) });
+                ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+            }, out listed, out dr);
+            Assert.Equal(DialogResult.Cancel, dr);
+            Assert.Null(g.code);
+
+            // nor do a double-click and OK when nothing was found
+            Exception error = null;
+            g = Lookup("无", (f, grid) =>
+            {
+                try
+                {
+                    Call(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+                    ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick();
+                }
+                catch (Exception ex) { error = ex; }
+                ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+            }, out listed, out dr);
+            Assert.Null(error);
+            Assert.Equal("", listed);
+            Assert.Equal(DialogResult.Cancel, dr);
         }
 
         static UIComboBox OnForm()
@@ -114,12 +140,11 @@ namespace DordaVik.Tests
         }
 
         [Fact]
-        public void DictionaryComboListsOneTypeOfOneInterfaceAndKeepsItWhenNoneCome()
+        public void DictionaryComboListsOneTypeOfOneInterfaceAndEmptiesWhenNoneCome()
         {
             ComboxSetter setter = new ComboxSetter();
             UIComboBox cbx = OnForm();
             setter.setCbxDictionaryDataSource("1", "med_type", cbx);
-            object listed = cbx.DataSource;
 
             Assert.Equal(3, cbx.Items.Count);
             Assert.Equal("普通门诊", cbx.Text);
@@ -128,9 +153,10 @@ namespace DordaVik.Tests
             Assert.Equal("21", cbx.SelectedValue.ToString());
             Assert.Equal("21", setter.getCbxSelectedValue(cbx, "code"));
 
+            // a type with no entries leaves none of the earlier ones
             setter.setCbxDictionaryDataSource("1", "no_such_type", cbx);
-            Assert.Same(listed, cbx.DataSource);
-            Assert.Equal(3, cbx.Items.Count);
+            Assert.Empty(cbx.Items);
+            Assert.Equal("", setter.getCbxSelectedValue(cbx, "code"));
         }
 
         // Binds rows shaped as the data comes (plus a field no layout shows) and checks every

@@ -67,6 +67,9 @@ namespace DordaVik.Forms.GetInsuCode
         /// </summary>
         private void SelectAdmIndex()
         {
+            // With no data row current (no search yet, nothing found, or the empty new row) nothing
+            // is picked.
+            if (dbAdmdvs.CurrentRow == null || dbAdmdvs.CurrentRow.IsNewRow) return;
             int index = dbAdmdvs.CurrentRow.Index;
     
             code = dbAdmdvs.Rows[index].Cells["Code"].Value.ToString();
@@ -83,6 +86,8 @@ namespace DordaVik.Forms.GetInsuCode
 
         private void dbAdmdvs_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double-click on a column header, e.g. to resize a column, picks nothing.
+            if (e.RowIndex < 0) return;
             SelectAdmIndex();
         }
 
