@@ -51,7 +51,7 @@ namespace DordaVik.Forms
             oParam.alias = "";
             oParam.include = "Hosp";
             oParam.groupID = "324";
-            oParam.hospID = "25";
+            oParam.hospID = Variables.Global.inf.hisHospitalDr;
             oParam.type = type;
             oParam.specInput = "";
             Params.Add(oParam);
@@ -98,7 +98,7 @@ namespace DordaVik.Forms
             // int.Parse throws if TotalCount is missing or not a whole number.
             int TotalCount = int.Parse(jobj["result"]["TotalCount"].ToString());
             pgCenterDirect.TotalCount = TotalCount;
-            pgCenterDirect.PageSize = 50;
+            pgCenterDirect.PageSize = pageSize;
             dgvCenterDirectory.DataSource = dt;
         }
         #endregion

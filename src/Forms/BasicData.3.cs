@@ -14,6 +14,7 @@ namespace DordaVik.Forms
         /// </summary>
         private void Mapping()
         {
+            if (dgvHISDirectory.CurrentRow == null) return;
             int hisRowIndex = dgvHISDirectory.CurrentRow.Index;
             // Without a selected centre row there is nothing to pair with, so staff are asked to
             // query the centre catalogue first.
@@ -24,10 +25,9 @@ namespace DordaVik.Forms
             else
             {
                 int centerRowIndex = dgvCenterDirectory.CurrentRow.Index;
-                // Grid row indexes are used as DataTable row indexes, so each grid must show its
-                // table rows in the same order, with no sorting or filtering of the view.
-                DataTable dtHis = (DataTable)dgvHISDirectory.DataSource;
-                DataTable dtCenter = (DataTable)dgvCenterDirectory.DataSource;
+                // The rows bound to the current grid rows, which stay right when a grid is sorted.
+                DataRowView hisRow = (DataRowView)dgvHISDirectory.CurrentRow.DataBoundItem;
+                DataRowView centerRow = (DataRowView)dgvCenterDirectory.CurrentRow.DataBoundItem;
                 // The HIS row shows the chosen centre code and name before the service replies. If
                 // the insert fails they stay, and only the flag shows the failure.
                 dgvHISDirectory.Rows[hisRowIndex].Cells["insuCode"].Value = dgvCenterDirectory.Rows[centerRowIndex].Cells["Code"].Value.ToString();
@@ -39,14 +39,14 @@ namespace DordaVik.Forms
                 JArray jaParams = new JArray();
                 dynamic joMap = new JObject();
                 // The HIS row's MapID is sent as ID both when pairing and when undoing.
-                joMap.ID = dtHis.Rows[hisRowIndex]["MapID"];
+                joMap.ID = hisRow["MapID"];
                 joMap.HospitalDr = Global.inf.hospitalDr;
                 joMap.updateUserID = Global.user.ID;
                 joMap.InterfaceDr = Global.inf.interfaceDr;
                 joMap.HISCode = dgvHISDirectory.Rows[hisRowIndex].Cells["itemCode"].Value;
                 joMap.HISName = dgvHISDirectory.Rows[hisRowIndex].Cells["itemDesc"].Value;
-                joMap.ChargeItemDr = dtHis.Rows[hisRowIndex]["ID"];
-                joMap.DiretoryDr = dtCenter.Rows[centerRowIndex]["medInsuDirectoryID"];
+                joMap.ChargeItemDr = hisRow["ID"];
+                joMap.DiretoryDr = centerRow["medInsuDirectoryID"];
                 joMap.State = 1;
                 joMap.HisType = hisType;
                 joMap.HisTypeName = hisTypeName;
@@ -80,12 +80,13 @@ namespace DordaVik.Forms
         /// </summary>
         private void CancleMapping()
         {
+            if (dgvHISDirectory.CurrentRow == null) return;
             int hisRowIndex = dgvHISDirectory.CurrentRow.Index;
-            DataTable dtHis = (DataTable)dgvHISDirectory.DataSource;
+            DataRowView hisRow = (DataRowView)dgvHISDirectory.CurrentRow.DataBoundItem;
 
             JArray jaParams = new JArray();
             dynamic joMap = new JObject();
-            joMap.ID = dtHis.Rows[hisRowIndex]["MapID"];
+            joMap.ID = hisRow["MapID"];
             joMap.HospitalDr = Global.inf.hospitalDr;
             joMap.updateUserID = Global.user.ID;
             joMap.InterfaceDr = Global.inf.interfaceDr;

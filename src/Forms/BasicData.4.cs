@@ -442,8 +442,6 @@ namespace DordaVik.Forms
 
         private void btEditDir_Click(object sender, EventArgs e)
         {
-            // The grid's current row index is used as the DataTable row index. The two match only
-            // while the grid shows rows in table order.
             DataTable dt = (DataTable)dgvDirectoy.DataSource;
             if (dt == null|| dt.Rows.Count<1)
             {
@@ -451,8 +449,8 @@ namespace DordaVik.Forms
             }
             else
             {
-                //表中数据
-                DataRow dr = dt.Rows[this.dgvDirectoy.CurrentRow.Index];
+                //表中数据：当前行绑定的数据行（表格可能已排序）
+                DataRow dr = ((DataRowView)this.dgvDirectoy.CurrentRow.DataBoundItem).Row;
                 AddSingleDirectory ad = new AddSingleDirectory(this.rbgDirecType.SelectedIndex, dr);
                 if (ad.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {

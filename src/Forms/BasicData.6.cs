@@ -30,10 +30,8 @@ namespace DordaVik.Forms
             }
             string errorMessage = "";
             string list_type = "";
-            // The grid row index is used directly as the DataTable row index, which assumes the
-            // grid is bound straight to the table without sorting or filtering.
-            int curindex = dgvHISDirectory.CurrentRow.Index;
-            DataTable dt = (DataTable)dgvHISDirectory.DataSource;
+            // The row bound to the current grid row, which stays right when the grid is sorted.
+            DataRowView row = (DataRowView)dgvHISDirectory.CurrentRow.DataBoundItem;
             // Maps the selected business type (index 0, 1, 2) to the centre's list type code:
             // 0→"101" drugs, 1→"201" treatment items, 2→"301" service facilities. Any other index
             // leaves list_type empty.
@@ -52,12 +50,12 @@ namespace DordaVik.Forms
             }
             // The upload reads the HIS code from "itemCode", while cancel reads it from "HisCode";
             // the bound table must carry the column each path uses.
-            string InsuCode = dt.Rows[curindex]["InsuCode"].ToString();
-            string InsuName = dt.Rows[curindex]["InsuName"].ToString();
-            string HisCode = dt.Rows[curindex]["itemCode"].ToString();
-            string HisName = dt.Rows[curindex]["itemDesc"].ToString();
+            string InsuCode = row["InsuCode"].ToString();
+            string InsuName = row["InsuName"].ToString();
+            string HisCode = row["itemCode"].ToString();
+            string HisName = row["itemDesc"].ToString();
             string begndate = DateTime.Now.ToString("yyyy-MM-dd");
-            string MapID = dt.Rows[curindex]["MapID"].ToString();
+            string MapID = row["MapID"].ToString();
             JArray darr = new JArray();
             JObject drow = new JObject();
             drow.Add("fixmedins_hilist_id", HisCode);
@@ -114,11 +112,10 @@ namespace DordaVik.Forms
                 return;
             }
             string errorMessage = "";
-            DataTable dt = (DataTable)dgvHISDirectory.DataSource;
-            int curindex = dgvHISDirectory.CurrentRow.Index;
-            string InsuCode = dt.Rows[curindex]["InsuCode"].ToString();
-            string HisCode = dt.Rows[curindex]["HisCode"].ToString();
-            string MapID = dt.Rows[curindex]["MapID"].ToString();
+            DataRowView row = (DataRowView)dgvHISDirectory.CurrentRow.DataBoundItem;
+            string InsuCode = row["InsuCode"].ToString();
+            string HisCode = row["HisCode"].ToString();
+            string MapID = row["MapID"].ToString();
 
             string list_type = "";
             int j = rbgDirecType_C.SelectedIndex + 1; //业务类型[1:药品2:诊疗项目3:服务设施]
@@ -316,17 +313,21 @@ namespace DordaVik.Forms
                 dObj.Add("data", drow);
 
                 InvokeHelper invokeHelper = new InvokeHelper();
+                Global.pat.insuplc_admdvs = Global.inf.areaCode;
                 JObject rtnObj = invokeHelper.invokeCenterService(TradeEnum.DirectoryContrastCancel, dObj);
                 if (JsonHelper.parseCenterRtnValue(rtnObj, out errorMessage) != 0)
                 {
-                    // One failure marks the whole run as incomplete. The local status then stays
-                    // unchanged even for rows the centre did withdraw.
+                    // One failure marks the whole run as incomplete; the failed row's status is
+                    // left unchanged.
                     b全部取消上传 = false;
                     updErrMsg = updErrMsg + "<" + dObj.ToString() + "：" + errorMessage + ">";
+                    MapIDList.RemoveAt(MapIDList.Count - 1);
                 }
             }
             if (!b全部取消上传)
             {
+                //更新撤销成功的行的上传状态
+                UpdateUploadStatus(String.Join(",", MapIDList.ToArray()), 2);
                 MessageBox.Show("全部撤销目录对照关系上传成功，部分撤销异常：" + updErrMsg);
             }
             else

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using DordaVik.Business;
 using DordaVik.Common;
@@ -74,6 +77,33 @@ namespace DordaVik.Tests
         {
             JObject jo = new JObject { { "code", "09010409" }, { "params", new JArray(new JObject { { "sqlStr", sql } }) } };
             return (JArray)new InvokeHelper().invokeInsuService(jo.ToString(), "test")["result"]["data"];
+        }
+
+        // Points url at a loopback listener answering reply while act runs; returns the JSON bodies it was sent.
+        static List<JObject> Sent(ref string url, string reply, Action act)
+        {
+            List<JObject> sent = new List<JObject>();
+            string old = url;
+            HttpListener l = new HttpListener();
+            url = "http://127.0.0.1:" + Servers.FreePort() + "/";
+            l.Prefixes.Add(url);
+            l.Start();
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    for (HttpListenerContext c; (c = l.GetContext()) != null; c.Response.Close())
+                    {
+                        sent.Add(JObject.Parse(new StreamReader(c.Request.InputStream).ReadToEnd()));
+                        byte[] b = Encoding.UTF8.GetBytes(reply);
+                        c.Response.OutputStream.Write(b, 0, b.Length);
+                    }
+                }
+                catch (Exception) { } // closed
+            }) { IsBackground = true }.Start();
+            try { act(); }
+            finally { url = old; l.Close(); }
+            return sent;
         }
 
         void Select(string grid, string column, string value)
@@ -259,6 +289,11 @@ namespace DordaVik.Tests
             {
                 Sql("UPDATE HB_MedInsuInterface SET InsuCurrencyCataLogue=NULL WHERE ID=1");
             }
+
+            // the centre dictionary query (09010012) asks for the configured HIS hospital
+            List<JObject> sent = Sent(ref Global.curEvt.irisURL, "{errorCode:0,result:{Data:[],TotalCount:0}}",
+                () => Call("queryCenterDirectory_09010012", 1, 50));
+            Assert.Equal("2", (string)sent.Single()["params"][0]["hospID"]);
         }
 
         // Maps a HIS drug to the one centre entry of the regional catalogue the name filter finds, by double-click.
@@ -297,6 +332,10 @@ namespace DordaVik.Tests
             Click("ToolStripMenuItem_CancelUpload_Click");
             Click("tsmUploadAllMappedData_Click");
             Click("tsmCancelAllUploadedData_Click");
+            // after a patient of another region, the bulk cancel still names the hospital's own region
+            Global.pat.insuplc_admdvs = "440100";
+            List<JObject> sent = Sent(ref Global.curEvt.URL, "{infcode:0}", () => Click("tsmCancelAllUploadedData_Click"));
+            Assert.Equal("441900", (string)sent.Single()["insuplc_admdvs"]);
             Click("btnQueryHISDirectory_Click");
             Assert.Equal("已撤销", Grid("dgvHISDirectory").Rows[0]["UploadState"]);
 
@@ -306,7 +345,60 @@ namespace DordaVik.Tests
 
             Assert.Equal(new[] { "目录对照关系上传成功！", "目录对照撤销成功！",
                 "目录对照撤销失败：交易3302失败:目录Y0004没有已上传的对照XJ01DDA117A003010100004",
-                "全部目录对照关系上传成功！", "全部撤销目录对照关系上传成功！" }, messages);
+                "全部目录对照关系上传成功！", "全部撤销目录对照关系上传成功！", "全部撤销目录对照关系上传成功！" }, messages);
+        }
+
+        void Sort(string grid, string column) => Get<UIDataGridView>(grid).Sort(Get<UIDataGridView>(grid).Columns[column], ListSortDirection.Descending);
+
+        [Fact]
+        public void SortedGridsActOnTheRowsShownAndABulkCancelRecordsEachRow()
+        {
+            // HIS Y0001…Y0004 and the regional 阿莫西林, 头孢, each sorted by code descending: Y0004 and 头孢 show first
+            Sql("UPDATE HB_MedInsuInterface SET InsuCurrencyCataLogue=2 WHERE ID=1");
+            try
+            {
+                Get<TabControl>("tabControl1").SelectedIndex = 1;
+                Text("tbHISDirectoryFilter", "Y000");
+                Click("btnQueryHISDirectory_Click");
+                Text("tbCenterDirectoryFilter", "%");
+                Click("btnQueryCenterDirectory_Click");
+            }
+            finally
+            {
+                Sql("UPDATE HB_MedInsuInterface SET InsuCurrencyCataLogue=NULL WHERE ID=1");
+            }
+            Sort("dgvHISDirectory", "itemCode");
+            Sort("dgvCenterDirectory", "Code");
+            Get<UIDataGridView>("dgvHISDirectory").SelectedIndex = 0;
+            Get<UIDataGridView>("dgvCenterDirectory").SelectedIndex = 0;
+            Click("tsmiMapping_Click");
+            Get<UIDataGridView>("dgvHISDirectory").SelectedIndex = 1; // Y0003
+            Click("tsmiMapping_Click");
+            JObject map = (JObject)Sql("SELECT m.ChargeItem_Dr, d.Name FROM HB_MedInsuMapRelation m JOIN HB_MedInsuDirectory d ON d.ID = m.Directory_Dr WHERE m.HisCode='Y0004'").Single();
+            Assert.Equal(104, (int)map["ChargeItem_Dr"]);
+            Assert.Equal("头孢克肟分散片", (string)map["Name"]);
+
+            // Y0004 uploaded from the sorted grid; a bulk cancel withdraws it and fails on Y0003, never uploaded
+            Click("btnQueryHISDirectory_Click");
+            Sort("dgvHISDirectory", "itemCode");
+            Get<UIDataGridView>("dgvHISDirectory").SelectedIndex = 0;
+            Click("ToolStripMenuItem_Upload_Click");
+            Get<UIRadioButton>("rbMaped").Checked = true;
+            Click("btnQueryHISDirectory_Click");
+            Click("tsmCancelAllUploadedData_Click");
+            Assert.Equal("目录对照关系上传成功！", messages[0]);
+            Assert.StartsWith("全部撤销目录对照关系上传成功，部分撤销异常：", messages[1]);
+            Assert.Equal(new[] { "0", "2" }, Sql("SELECT UploadState FROM HB_MedInsuMapRelation WHERE HisCode IN ('Y0003','Y0004') ORDER BY HisCode").Select(r => (string)r["UploadState"]));
+
+            // both unmapped from the sorted grid
+            Get<UIRadioButton>("rbAll").Checked = true;
+            Click("btnQueryHISDirectory_Click");
+            Sort("dgvHISDirectory", "itemCode");
+            Get<UIDataGridView>("dgvHISDirectory").SelectedIndex = 0;
+            Click("toolStripMenuItem2_Click");
+            Get<UIDataGridView>("dgvHISDirectory").SelectedIndex = 1;
+            Click("toolStripMenuItem2_Click");
+            Assert.Empty(Sql("SELECT * FROM HB_MedInsuMapRelation WHERE HisCode IN ('Y0003','Y0004')"));
         }
 
         [Fact]

@@ -40,7 +40,7 @@ namespace DordaVik.Tests
             Global.user.name = "测试员";
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
