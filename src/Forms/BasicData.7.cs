@@ -37,15 +37,15 @@ namespace DordaVik.Forms
                 {
                     // An empty begin date means no lower limit and an empty end date means no
                     // upper limit, so the fallbacks 2000-01-01 and 2099-01-01 stand in for open
-                    // ends. Both comparisons below are strict, so a row whose begin date is today
-                    // at 00:00 is not yet counted.
+                    // ends. A row whose begin date is today counts; one whose end date is today does
+                    // not.
                     DateTime beginDate = getDataRowValue(dr, "begndate") == "" ? Convert.ToDateTime("2000-01-01 00:00:00") : Convert.ToDateTime(getDataRowValue(dr, "begndate"));//如果为空则代表没有日期限制
                     DateTime endingDate = getDataRowValue(dr, "enddate") == "" ? Convert.ToDateTime("2099-01-01 00:00:00") : Convert.ToDateTime(getDataRowValue(dr, "enddate"));
 
                     // Only rows whose validity window contains today are counted. The fields keep
                     // the last such row, which is safe only because exactly one match is accepted
                     // below.
-                    if (beginDate < todayDate && todayDate < endingDate)
+                    if (beginDate <= todayDate && todayDate < endingDate)
                     {
                         count += 1;
                         chrgitmLv = dr["chrgitm_lv"].ToString();
@@ -109,11 +109,10 @@ namespace DordaVik.Forms
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    // The same open-ended date rule and strict comparison apply as in
-                    // updateAuxInfo.
+                    // The same open-ended date rule and comparisons apply as in updateAuxInfo.
                     DateTime beginDate = getDataRowValue(dr, "begndate") == "" ? Convert.ToDateTime("2000-01-01 00:00:00") : Convert.ToDateTime(getDataRowValue(dr, "begndate"));//如果为空则代表没有日期限制
                     DateTime endingDate = getDataRowValue(dr, "enddate") == "" ? Convert.ToDateTime("2099-01-01 00:00:00") : Convert.ToDateTime(getDataRowValue(dr, "enddate"));
-                    if (beginDate < todayDate && todayDate < endingDate)
+                    if (beginDate <= todayDate && todayDate < endingDate)
                     {
                         count += 1;
                         // Only the price ceiling and its period are written here. Level and type
