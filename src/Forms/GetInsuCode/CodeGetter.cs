@@ -72,8 +72,8 @@ namespace DordaVik.Forms.GetInsuCode
             if (dbAdmdvs.CurrentRow == null || dbAdmdvs.CurrentRow.IsNewRow) return;
             int index = dbAdmdvs.CurrentRow.Index;
     
-            code = dbAdmdvs.Rows[index].Cells["Code"].Value.ToString();
-            name = dbAdmdvs.Rows[index].Cells["Name"].Value.ToString();
+            code = dbAdmdvs.Rows[index].Cells["Code"].Value?.ToString() ?? "";
+            name = dbAdmdvs.Rows[index].Cells["Name"].Value?.ToString() ?? "";
             // On a modal form this closes the dialog and hands OK to the ShowDialog caller.
             this.DialogResult = DialogResult.OK;
 
