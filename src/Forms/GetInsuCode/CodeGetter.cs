@@ -67,10 +67,13 @@ namespace DordaVik.Forms.GetInsuCode
         /// </summary>
         private void SelectAdmIndex()
         {
+            // With no data row current (no search yet, nothing found, or the empty new row) nothing
+            // is picked.
+            if (dbAdmdvs.CurrentRow == null || dbAdmdvs.CurrentRow.IsNewRow) return;
             int index = dbAdmdvs.CurrentRow.Index;
     
-            code = dbAdmdvs.Rows[index].Cells["Code"].Value.ToString();
-            name = dbAdmdvs.Rows[index].Cells["Name"].Value.ToString();
+            code = dbAdmdvs.Rows[index].Cells["Code"].Value?.ToString() ?? "";
+            name = dbAdmdvs.Rows[index].Cells["Name"].Value?.ToString() ?? "";
             // On a modal form this closes the dialog and hands OK to the ShowDialog caller.
             this.DialogResult = DialogResult.OK;
 
@@ -83,6 +86,8 @@ namespace DordaVik.Forms.GetInsuCode
 
         private void dbAdmdvs_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double-click on a column header, e.g. to resize a column, picks nothing.
+            if (e.RowIndex < 0) return;
             SelectAdmIndex();
         }
 
