@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using DordaVik.Business;
 using DordaVik.Common;
@@ -77,33 +75,6 @@ namespace DordaVik.Tests
         {
             JObject jo = new JObject { { "code", "09010409" }, { "params", new JArray(new JObject { { "sqlStr", sql } }) } };
             return (JArray)new InvokeHelper().invokeInsuService(jo.ToString(), "test")["result"]["data"];
-        }
-
-        // Points url at a loopback listener answering reply while act runs; returns the JSON bodies it was sent.
-        static List<JObject> Sent(ref string url, string reply, Action act)
-        {
-            List<JObject> sent = new List<JObject>();
-            string old = url;
-            HttpListener l = new HttpListener();
-            url = "http://127.0.0.1:" + Servers.FreePort() + "/";
-            l.Prefixes.Add(url);
-            l.Start();
-            new System.Threading.Thread(() =>
-            {
-                try
-                {
-                    for (HttpListenerContext c; (c = l.GetContext()) != null; c.Response.Close())
-                    {
-                        sent.Add(JObject.Parse(new StreamReader(c.Request.InputStream).ReadToEnd()));
-                        byte[] b = Encoding.UTF8.GetBytes(reply);
-                        c.Response.OutputStream.Write(b, 0, b.Length);
-                    }
-                }
-                catch (Exception) { } // closed
-            }) { IsBackground = true }.Start();
-            try { act(); }
-            finally { url = old; l.Close(); }
-            return sent;
         }
 
         void Select(string grid, string column, string value)
@@ -291,7 +262,7 @@ namespace DordaVik.Tests
             }
 
             // the centre dictionary query (09010012) asks for the configured HIS hospital
-            List<JObject> sent = Sent(ref Global.curEvt.irisURL, "{errorCode:0,result:{Data:[],TotalCount:0}}",
+            List<JObject> sent = Servers.Sent(ref Global.curEvt.irisURL, "{errorCode:0,result:{Data:[],TotalCount:0}}",
                 () => Call("queryCenterDirectory_09010012", 1, 50));
             Assert.Equal("2", (string)sent.Single()["params"][0]["hospID"]);
         }
@@ -334,7 +305,7 @@ namespace DordaVik.Tests
             Click("tsmCancelAllUploadedData_Click");
             // after a patient of another region, the bulk cancel still names the hospital's own region
             Global.pat.insuplc_admdvs = "440100";
-            List<JObject> sent = Sent(ref Global.curEvt.URL, "{infcode:0}", () => Click("tsmCancelAllUploadedData_Click"));
+            List<JObject> sent = Servers.Sent(ref Global.curEvt.URL, "{infcode:0}", () => Click("tsmCancelAllUploadedData_Click"));
             Assert.Equal("441900", (string)sent.Single()["insuplc_admdvs"]);
             Click("btnQueryHISDirectory_Click");
             Assert.Equal("已撤销", Grid("dgvHISDirectory").Rows[0]["UploadState"]);

@@ -1,7 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using DordaVik.Stubs;
 using DordaVik.Variables;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -38,6 +43,34 @@ namespace DordaVik.Tests
             Global.inf.interfaceDr = 1;
             Global.user.ID = "0001";
             Global.user.name = "测试员";
+        }
+
+        // Points url at a loopback listener answering status and reply while act runs; returns the JSON bodies it was sent.
+        internal static List<JObject> Sent(ref string url, string reply, Action act, HttpStatusCode status = HttpStatusCode.OK)
+        {
+            List<JObject> sent = new List<JObject>();
+            string old = url;
+            HttpListener l = new HttpListener();
+            url = "http://127.0.0.1:" + FreePort() + "/";
+            l.Prefixes.Add(url);
+            l.Start();
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    for (HttpListenerContext c; (c = l.GetContext()) != null; c.Response.Close())
+                    {
+                        sent.Add(JObject.Parse(new StreamReader(c.Request.InputStream).ReadToEnd()));
+                        byte[] b = Encoding.UTF8.GetBytes(reply);
+                        c.Response.StatusCode = (int)status;
+                        c.Response.OutputStream.Write(b, 0, b.Length);
+                    }
+                }
+                catch (Exception) { } // closed
+            }) { IsBackground = true }.Start();
+            try { act(); }
+            finally { url = old; l.Close(); }
+            return sent;
         }
 
         internal static int FreePort()

@@ -1,7 +1,5 @@
 using System.IO;
 using System.Net;
-using System.Text;
-using System.Threading;
 using DordaVik.Business;
 using DordaVik.Helper;
 using DordaVik.Variables;
@@ -71,35 +69,14 @@ namespace DordaVik.Tests
         [Fact]
         public void AFailingGatewayGivesItsTextAndReleasesTheDownloadFile()
         {
-            string url = "http://127.0.0.1:" + Servers.FreePort() + "/", centre = Global.curEvt.URL;
-            HttpListener gateway = new HttpListener();
-            gateway.Prefixes.Add(url);
-            gateway.Start();
-            new Thread(() =>
+            string output = "", err = "";
+            Servers.Sent(ref Global.curEvt.URL, "502 网关错误", () =>
             {
-                byte[] text = Encoding.UTF8.GetBytes("502 网关错误");
-                for (int i = 0; i < 2; i++) // the trade, then the download
-                {
-                    HttpListenerContext ctx = gateway.GetContext();
-                    ctx.Response.StatusCode = 502;
-                    ctx.Response.OutputStream.Write(text, 0, text.Length);
-                    ctx.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-            Global.curEvt.URL = url;
-            try
-            {
-                string output = "", err = "";
                 Assert.Equal(-1, new InvokeRestCenter().Business("{}", ref output, ref err));
                 Assert.Contains("502 网关错误", output);
                 Assert.Equal(-1, new InvokeRestCenter().DownloadFile("{\"input\":{\"fsDownloadIn\":{\"filename\":\"failed.zip\"}}}", ref output));
-                File.Open(Path.Combine(Global.curEvt.path, "Download", "failed.zip"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
-            }
-            finally
-            {
-                Global.curEvt.URL = centre;
-                gateway.Close();
-            }
+            }, HttpStatusCode.BadGateway);
+            File.Open(Path.Combine(Global.curEvt.path, "Download", "failed.zip"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
         }
 
         [Fact]
