@@ -196,7 +196,7 @@ namespace PTControl
         // Shows the grid on the form, below the text box, or above it when there is no room.
         private void ShowGrid()
         {
-            Control host = FindForm() ?? (Control)TopLevelControl ?? Parent;
+            Control host = FindForm() ?? TopLevelControl ?? Parent;
             if (host == null) return;
             if (grid.Parent != host) host.Controls.Add(grid);
             int rows = Math.Min(Math.Max(grid.Rows.Count, 1), 8);

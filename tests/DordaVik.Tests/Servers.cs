@@ -28,8 +28,8 @@ namespace DordaVik.Tests
             {
                 int centerPort = FreePort(), irisPort = FreePort();
                 center = CenterServer.Start(centerPort, PaasId, Secret, null);
-                string db = System.IO.Path.GetTempFileName();
-                System.IO.File.Delete(db);
+                string db = Path.GetTempFileName();
+                File.Delete(db);
                 iris = IrisServer.Start(irisPort, db);
                 Global.curEvt.URL = "http://127.0.0.1:" + centerPort + "/";
                 Global.curEvt.irisURL = "http://127.0.0.1:" + irisPort + "/";
