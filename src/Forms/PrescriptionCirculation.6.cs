@@ -1,8 +1,0 @@
-using System.Windows.Forms;
-
-namespace DordaVik.Forms
-{
-    public partial class PrescriptionCirculation : Form
-    {
-    }
-}
