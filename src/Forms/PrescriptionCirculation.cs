@@ -290,7 +290,7 @@ namespace DordaVik.Forms
             string reVal = "";
             string outParam = "";
             //就诊记录确认
-            if ((DataTable)dgv_HISRegInfo.DataSource == null || (DataTable)dgv_PrescriptionInfo.DataSource == null)
+            if (dgv_HISRegInfo.DataSource == null || dgv_PrescriptionInfo.DataSource == null)
             {
                 MessageBox.Show("请先查询该患者就诊处方信息！");
                 return;
@@ -375,7 +375,7 @@ namespace DordaVik.Forms
         private void btnElcSign_Click(object sender, EventArgs e)
         {
             string rtnVal = "";
-            if ((DataTable)this.dgv_HISRegInfo.DataSource == null)
+            if (this.dgv_HISRegInfo.DataSource == null)
             {
                 MessageBox.Show("请先查询该患者就诊处方信息！");
                 return;
@@ -448,7 +448,7 @@ namespace DordaVik.Forms
         {
             string rtnVal = "";
             string signVal = "";
-            if ((DataTable)this.dgv_HISRegInfo.DataSource == null)
+            if (this.dgv_HISRegInfo.DataSource == null)
             {
                 MessageBox.Show("请先查询该患者就诊处方信息！");
                 return;
