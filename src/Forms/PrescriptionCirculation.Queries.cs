@@ -48,8 +48,7 @@ namespace DordaVik.Forms
             jsonData.Add("rx_detl_query", tools.ToSnakeCase(jsonData1));
 
             JObject rtndata = invoker.invokeCenterService(TradeEnum.RxDetlQuery, jsonData);
-            int Integer = JsonHelper.parseCenterRtnValue(rtndata, out string rtnmsg);
-            if (Integer != 0)
+            if (JsonHelper.parseCenterRtnValue(rtndata, out string rtnmsg) != 0)
             {
                 MessageBox.Show("【7105】电子处方信息查询失败" + rtnmsg);
                 return;
