@@ -80,12 +80,12 @@ namespace DordaVik.Forms
 
             DataTable DtSelTradeInfoMaster = (DataTable)outputData["rxDataList"].ToObject(typeof(DataTable));
             DataTable DtSelTradeInfoDetail = (DataTable)outputData["rxDetlList"].ToObject(typeof(DataTable));
-            DataTable DtSelTradeInfoMdulesender= (DataTable)RxOtpinfoList["rxOtpinfoList"].ToObject(typeof(DataTable));
-            DataTable DtSelTradeInfoPros = (DataTable)outputData["rxDiseList"].ToObject(typeof(DataTable));
+            DataTable DtSelTradeInfoOtpinfo= (DataTable)RxOtpinfoList["rxOtpinfoList"].ToObject(typeof(DataTable));
+            DataTable DtSelTradeInfoDise = (DataTable)outputData["rxDiseList"].ToObject(typeof(DataTable));
             dgv_Main_tb.DataSource = DtSelTradeInfoMaster;
             dgv_DetlList_tb.DataSource = DtSelTradeInfoDetail;
-            dgv_Otpinfo_tb.DataSource = DtSelTradeInfoMdulesender;
-            dgv_DiseList_tb.DataSource = DtSelTradeInfoPros;
+            dgv_Otpinfo_tb.DataSource = DtSelTradeInfoOtpinfo;
+            dgv_DiseList_tb.DataSource = DtSelTradeInfoDise;
         }
 
         public int insertPresCirUploadRecord(JObject JoInput, JObject JoRtn, out string OutMsg)
@@ -240,8 +240,8 @@ namespace DordaVik.Forms
                 medinsParam.Add("cnt", item.Cells["drugTotlcnt"].Value.ToString());           //药品数量
                 InmedinsPropInvsqryDDto.Add(medinsParam);
             }
-            int columnIndex = dgvStore.SelectedIndex;
-            string fixmedinsCode = dgvStore.Rows[columnIndex].Cells["fixmedinsCode"].Value.ToString();
+            int rowIndex = dgvStore.SelectedIndex;
+            string fixmedinsCode = dgvStore.Rows[rowIndex].Cells["fixmedinsCode"].Value.ToString();
             JObject inParams = new JObject();
             inParams.Add("fixmedinsCode", fixmedinsCode);   //定点医药机构编号
             inParams.Add("medinsProdInvChgDDTOList", InmedinsPropInvsqryDDto);
@@ -296,8 +296,8 @@ namespace DordaVik.Forms
             JObject reqjson = new JObject();
             reqjson.Add("params", jArray);
             reqjson.Add("code", "09010101");
-            JObject JOSqryCasereginfo = invoker.invokeInsuService(reqjson.ToString(), "查询电子处方上传预核验信息");
-            Global.pat.insuplc_admdvs = JsonHelper.getDestValue(JOSqryCasereginfo, "result.dataSingle.InsuPlcNo");
+            JObject joPreCheckInfo = invoker.invokeInsuService(reqjson.ToString(), "查询电子处方上传预核验信息");
+            Global.pat.insuplc_admdvs = JsonHelper.getDestValue(joPreCheckInfo, "result.dataSingle.InsuPlcNo");
             if (PsnCertType == "") PsnCertType = "01";
 
             #region 中心端查询
