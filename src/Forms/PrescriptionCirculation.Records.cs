@@ -15,7 +15,7 @@ namespace DordaVik.Forms
         #region 电子处方流转
 
         /**
-         * @description: 拼蒙太奇处方上传入参对象(9002)
+         * @description: 拼接处方上传入参对象(9002)
          * @param {JObject} joPreCheckInfo 预核验返回信息
          * @param {JObject} joElectronicSignatureInfo 
          * @return {*}
