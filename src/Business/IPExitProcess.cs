@@ -19,10 +19,8 @@ namespace DordaVik.Business
             joDscg.Add("endtime", Utils.GetShortDateTimeNow());
             joDscg.Add("dise_codg", Global.pat.DiseasecCode);
             joDscg.Add("dise_name", Global.pat.DiseasecName);
-            JObject jo1 = new JObject();
-            jo1.Add("dscginfo", joDscg);
-            JObject jobj2 = invoker.invokeCenterService(TradeEnum.InpatientExit, jo1);
-            if (JsonHelper.parseCenterRtnValue(jobj2, out outParam) != 0)
+            JObject joRtn = invoker.invokeCenterService(TradeEnum.InpatientExit, new JObject { { "dscginfo", joDscg } });
+            if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
                 return Exception(-1, "出院办理", outParam);
             }

@@ -22,16 +22,14 @@ namespace DordaVik.Business
         public override CallResult Process(JObject joInput)
         {
             JObject jsonInput = settlementInput(joInput);
-            JObject jo1 = new JObject();
-            jo1.Add("data", jsonInput);
-            JObject jobj2 = invoker.invokeCenterService(TradeEnum.InpatientPreSettlement, jo1);
-            if (JsonHelper.parseCenterRtnValue(jobj2, out outParam) != 0)
+            JObject joRtn = invoker.invokeCenterService(TradeEnum.InpatientPreSettlement, new JObject { { "data", jsonInput } });
+            if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
                 return Exception(-1, "住院预结算", outParam);
             }
             // 下一步得到结算入参加中心的 setlinfo
             JObject joPreSettlement = (JObject)jsonInput.DeepClone();
-            joPreSettlement.Add("setlinfo", JObject.Parse(JsonHelper.getDestValue(jobj2, "output.setlinfo")));
+            joPreSettlement.Add("setlinfo", JObject.Parse(JsonHelper.getDestValue(joRtn, "output.setlinfo")));
             outParam = joPreSettlement.ToString();
             return Success();
         }

@@ -21,14 +21,12 @@ namespace DordaVik.Business
             jsonInput.Add("mdtrt_id", Global.pat.mdtrtID);
             jsonInput.Add("setl_id", setlID);
             jsonInput.Add("psn_no", Global.pat.psn_no);
-            JObject jo1 = new JObject();
-            jo1.Add("data", jsonInput);
-            JObject jobj2 = invoker.invokeCenterService(TradeEnum.InpatientSettlementCancel, jo1);
-            if (JsonHelper.parseCenterRtnValue(jobj2, out outParam) != 0)
+            JObject joRtn = invoker.invokeCenterService(TradeEnum.InpatientSettlementCancel, new JObject { { "data", jsonInput } });
+            if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
                 return Exception(-1, "结算撤销", outParam);
             }
-            JObject jsonSetlinfo = JObject.Parse(JsonHelper.getDestValue(jobj2, "output.setlinfo"));
+            JObject jsonSetlinfo = JObject.Parse(JsonHelper.getDestValue(joRtn, "output.setlinfo"));
             if (mIS.cancelIPSettlement(setlID, JsonHelper.getDestValue(jsonSetlinfo, "setl_id"), out outParam) != 0)
             {
                 return Exception(-1, "医保平台结算记录作废", outParam);

@@ -16,14 +16,12 @@ namespace DordaVik.Business
         public override CallResult Process(JObject joDscg)
         {
             JObject jsonInput = IPPreSettlementProcess.settlementInput(OrginalInput);
-            JObject jo1 = new JObject();
-            jo1.Add("data", jsonInput);
-            JObject jobj2 = invoker.invokeCenterService(TradeEnum.InpatientSettlement, jo1);
-            if (JsonHelper.parseCenterRtnValue(jobj2, out outParam) != 0)
+            JObject joRtn = invoker.invokeCenterService(TradeEnum.InpatientSettlement, new JObject { { "data", jsonInput } });
+            if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
                 return Exception(-1, "出院结算", outParam);
             }
-            JObject jsonSetlinfo = JObject.Parse(JsonHelper.getDestValue(jobj2, "output.setlinfo"));
+            JObject jsonSetlinfo = JObject.Parse(JsonHelper.getDestValue(joRtn, "output.setlinfo"));
             if (mIS.saveIPSettlement(jsonSetlinfo, out outParam) != 0)
             {
                 return Exception(-1, "保存结算信息", outParam);

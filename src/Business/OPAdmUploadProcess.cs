@@ -18,8 +18,8 @@ namespace DordaVik.Business
             joOutPatientAdm.Remove("settlement");
             joOutPatientAdm.Remove("patInfo");
 
-            JObject jobo1 = invoker.invokeCenterService(TradeEnum.OutpatientAdmUpload, joOutPatientAdm);
-            if (JsonHelper.parseCenterRtnValue(jobo1, out outParam) != 0)
+            JObject joRtn = invoker.invokeCenterService(TradeEnum.OutpatientAdmUpload, joOutPatientAdm);
+            if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
                 return Error("门诊就诊信息上传失败");
             }

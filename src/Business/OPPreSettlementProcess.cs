@@ -24,29 +24,27 @@ namespace DordaVik.Business
             // caller uses true instead.
             jsonInput["mdtrt_cert_no"] = DordaVik.Common.Utils.ConvertMdtrtcertNo(false);
             jsonInput["medfee_sumamt"] = JsonHelper.getDestValue(jsonSumFee, "data.Sumamt");
-            JObject jo1 = new JObject();
-            jo1.Add("data", jsonInput);
-            JObject jobj2 = invoker.invokeCenterService(TradeEnum.OutpatientPreSettlement, jo1);
-            if (JsonHelper.parseCenterRtnValue(jobj2, out outParam) != 0)
+            JObject joRtn = invoker.invokeCenterService(TradeEnum.OutpatientPreSettlement, new JObject { { "data", jsonInput } });
+            if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
                 return Exception(-1, "出院预结算", outParam);
             }
             // setlinfo is parsed twice on purpose. Each step gets its own object, so changes made
             // by one never reach the other.
-            JObject jsonCenterSettlement = JObject.Parse(JsonHelper.getDestValue(jobj2, "output.setlinfo"));
+            JObject jsonCenterSettlement = JObject.Parse(JsonHelper.getDestValue(joRtn, "output.setlinfo"));
             if (hIS.preSettlement(jsonInput, jsonCenterSettlement, out outParam) != 0)
             {
                 return Exception(-1, "返回结算信息给HIS", outParam);
             }
-            if (mIS.convertSettlementWithInsuCode(jobj2, out outParam) != 0)
+            if (mIS.convertSettlementWithInsuCode(joRtn, out outParam) != 0)
             {
                 return Exception(-1, "结算信息转换", outParam);
             }
             string errInfo = "";
-            JObject jb = JObject.Parse(JsonHelper.getDestValue(jobj2, "output.setlinfo"));
+            JObject jsonSetlinfo = JObject.Parse(JsonHelper.getDestValue(joRtn, "output.setlinfo"));
             // Runs a consistency check of the centre's settlement figures; its summary replaces
             // jsonSumFee.
-            if (hIS.sumInsuRtnSettlInfo(jb, out jsonSumFee, out errInfo) != 0)
+            if (hIS.sumInsuRtnSettlInfo(jsonSetlinfo, out jsonSumFee, out errInfo) != 0)
             {
                 return Exception(-1, "勾稽关系不符合标准，请联系管理员！", errInfo);
             }
@@ -60,7 +58,7 @@ namespace DordaVik.Business
             {
                 // The caller gets the settlement input plus the centre's setlinfo.
                 joPreSettlement = (JObject)jsonInput.DeepClone();
-                joPreSettlement.Add("setlinfo", jb);
+                joPreSettlement.Add("setlinfo", jsonSetlinfo);
                 joPreSettlement["mdtrt_cert_no"] = DordaVik.Common.Utils.ConvertMdtrtcertNo(true);
                 outParam = joPreSettlement.ToString();
                 return Success();
