@@ -10,7 +10,6 @@ namespace DordaVik.Business
     {
         public override CallResult Process(JObject joReg)
         {
-            JObject joPreSettlement = new JObject();
             // The centre needs the platform's total fee as medfee_sumamt; the HIS amount is not
             // used.
             if (mIS.getSumFee(out outParam) != 0)
@@ -49,15 +48,14 @@ namespace DordaVik.Business
                 return Exception(-1, "勾稽关系不符合标准，请联系管理员！", errInfo);
             }
             // The form shows the summary from the check above.
-            JObject jsonSettlementInfo = jsonSumFee;
-            if (hBus.showSettlementForm(jsonSettlementInfo, out outParam) != 0)
+            if (hBus.showSettlementForm(jsonSumFee, out outParam) != 0)
             {
                 return Exception(-1, "结算信息展示", outParam);
             }
             else
             {
                 // The caller gets the settlement input plus the centre's setlinfo.
-                joPreSettlement = (JObject)jsonInput.DeepClone();
+                JObject joPreSettlement = (JObject)jsonInput.DeepClone();
                 joPreSettlement.Add("setlinfo", jsonSetlinfo);
                 joPreSettlement["mdtrt_cert_no"] = DordaVik.Common.Utils.ConvertMdtrtcertNo(true);
                 outParam = joPreSettlement.ToString();

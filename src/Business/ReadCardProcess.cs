@@ -14,15 +14,11 @@ namespace DordaVik.Business
     {
         public override CallResult Process(JObject input)
         {
-            JObject joInput = new JObject();
             ChooseCard choose = new ChooseCard();
-            JObject joSF = new JObject();
-            JObject joEC = new JObject();
             try
             {
                 string msg;
-                var result = tools.ShowAppDiaglog(choose);
-                if (result == DialogResult.OK)
+                if (tools.ShowAppDiaglog(choose) == DialogResult.OK)
                 {
                     // Clears the previous patient's business type and name and defaults certificate
                     // type to "01" before any branch runs.
@@ -150,7 +146,6 @@ namespace DordaVik.Business
             joInput.Add("certno", Global.pat.certNO);
             joInput.Add("psn_name", Global.pat.name);
             jo.Add("data", joInput);
-            InvokeHelper invoker = new InvokeHelper();
             JObject joRtn = invoker.invokeCenterService(TradeEnum.PatientInfo, jo);
             if (JsonHelper.parseCenterRtnValue(joRtn, out msg) != 0)
             {
@@ -170,8 +165,7 @@ namespace DordaVik.Business
             string msg = "";
             JObject joInput = new JObject();
             joInput.Add("begntime", Utils.GetShortDateTimeNow());
-            JObject joRtn = new JObject();
-            joRtn = invoker.invokeCenterService(TradeEnum.ReadCardInfo, joInput);
+            JObject joRtn = invoker.invokeCenterService(TradeEnum.ReadCardInfo, joInput);
             if (JsonHelper.parseCenterRtnValue(joRtn, out msg) != 0)
             {
                 outParam = "读卡失败：" + msg;

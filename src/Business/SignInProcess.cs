@@ -9,10 +9,9 @@ namespace DordaVik.Business
         public override CallResult Process(JObject input)
         {
 
-            JObject jo = new JObject();
             string errMsg = "";
-            // jo is replaced by the sign-in reply and must carry err_msg on failure.
-            if (cBus.signIn(out jo) != 0)
+            // jo is the sign-in reply and must carry err_msg on failure.
+            if (cBus.signIn(out JObject jo) != 0)
             {
                 return Exception("签到异常", jo["err_msg"].ToString());
             }

@@ -23,13 +23,12 @@ namespace DordaVik.CardReaders
         public int ReadSFZ(out string msg)
         {
             msg = "";
-            int errcode = 0;
 
             if (Find(out msg) != 0)
                 return -1;
             if (Read(out msg) != 0)
                 return -1;
-            return errcode;
+            return 0;
         }
         private int Find(out string msg)
         {
@@ -51,7 +50,7 @@ namespace DordaVik.CardReaders
                 else
                 {
                     System.Threading.Thread.Sleep(200);
-                    int status = ReadCardAPI.Syn_GetCOMBaud(port, ref currBaud);
+                    ReadCardAPI.Syn_GetCOMBaud(port, ref currBaud);
                 }
                 return 0;
             }

@@ -22,7 +22,7 @@ namespace DordaVik.Helper
             string errMsg = "";
             try
             {
-                IInvokeCenter center = "Ocx".Equals(Global.inf.centerInvokeType) ? (IInvokeCenter)new InvokeOcxCenter() : new InvokeRestCenter();
+                IInvokeCenter center = "Ocx".Equals(Global.inf.centerInvokeType) ? new InvokeOcxCenter() : new InvokeRestCenter();
                 if (center.Init(ref errMsg) != 0 || center.Business(inputData, ref outputData, ref errMsg) != 0 && outputData == "")
                 {
                     outputData = new JObject { { "infcode", -1 }, { "err_msg", errMsg } }.ToString();

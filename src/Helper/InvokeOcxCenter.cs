@@ -18,11 +18,11 @@ namespace DordaVik.Helper
             JObject joDest = new JObject(); 
             try
             {
-                // joDest is empty, so joDest["infcode"] is null and the cast-and-ToString throws.
+                // joDest is empty, so joDest["infcode"] is null and ToString throws.
                 // The catch then sets pErrMsg and returns -1.
-                if (((object)joDest["infcode"]).ToString() != "0")
+                if (joDest["infcode"].ToString() != "0")
                 {
-                    pErrMsg = ((object)joDest["err_msg"]).ToString();
+                    pErrMsg = joDest["err_msg"].ToString();
                     return -1;
                 }
                 else
@@ -68,9 +68,9 @@ namespace DordaVik.Helper
                 // line.
                 inputData = inputData.Replace("\n", "").Replace("\t", "").Replace("\r", "");
                 
-                if (((object)joDest["infcode"]).ToString() != "0")
+                if (joDest["infcode"].ToString() != "0")
                 {
-                    pErrMsg = ((object)joDest["err_msg"]).ToString();
+                    pErrMsg = joDest["err_msg"].ToString();
                     return -1;
                 }
                 return 0;

@@ -108,9 +108,7 @@ namespace DordaVik.Helper
                 httpWebRequest.Headers.Add("x-tif-nonce", nonce);
 
 
-                string postText = inputData;
-
-                byte[] responContent = System.Text.Encoding.UTF8.GetBytes(postText);
+                byte[] responContent = System.Text.Encoding.UTF8.GetBytes(inputData);
                 httpWebRequest.ContentLength = responContent.Length;
                 Stream stream = httpWebRequest.GetRequestStream();
                 stream.Write(responContent, 0, responContent.Length);
@@ -213,7 +211,7 @@ namespace DordaVik.Helper
 
                 if (!System.IO.Directory.Exists(Global.curEvt.path + "\\Download"))
                 {
-                    System.IO.DirectoryInfo dirInfo = System.IO.Directory.CreateDirectory(Global.curEvt.path + "\\Download");
+                    System.IO.Directory.CreateDirectory(Global.curEvt.path + "\\Download");
                 }
                 // Deleting first matters because the file is opened in Append mode. A leftover
                 // file would otherwise get the new bytes added after its old content.
