@@ -162,9 +162,6 @@ namespace DordaVik.Helper
                 outputData = JsonHelper.toJsonString(joDest);
                 return -1;
             }
-            finally
-            {
-            }
         }
 
         /// <summary>
