@@ -11,12 +11,12 @@ namespace DordaVik.Business
         {
             string err = "";
             // A negative Code means Data holds the error text, not a fee array.
-            CallResult jo = hBus.getFeeDetail();
-            if (jo.Code < 0)
+            CallResult cr = hBus.getFeeDetail();
+            if (cr.Code < 0)
             {
-                return Exception("费用上传", jo.Data);
+                return Exception("费用上传", cr.Data);
             }
-            JArray jaFee = JArray.Parse(jo.Data);
+            JArray jaFee = JArray.Parse(cr.Data);
             // Fees are uploaded in groups of 50 items.
             if (hBus.uploadFeeToCenter(TradeEnum.OutpatientFeeUpload, 50, jaFee, out err) != 0)
             {

@@ -184,27 +184,27 @@ namespace DordaVik.Business
         /// </summary>
         public void parsePatient(JObject joRtn)
         {
-            PersonCardInfo msg = JsonHelper.getOutput<PersonCardInfo>(joRtn);
-            if (msg.cardInfo != null)
+            PersonCardInfo person = JsonHelper.getOutput<PersonCardInfo>(joRtn);
+            if (person.cardInfo != null)
             {
-                Global.pat.card.NO = msg.cardInfo.cardno;
-                Global.pat.card.SN = msg.cardInfo.card_sn;
-                Global.pat.card.Cardtoken = msg.cardInfo.ecToken;
-                Global.pat.ecToken = msg.cardInfo.ecToken;
+                Global.pat.card.NO = person.cardInfo.cardno;
+                Global.pat.card.SN = person.cardInfo.card_sn;
+                Global.pat.card.Cardtoken = person.cardInfo.ecToken;
+                Global.pat.ecToken = person.cardInfo.ecToken;
             }
-            if (msg.insuInfo != null && msg.insuInfo.Length > 0)
+            if (person.insuInfo != null && person.insuInfo.Length > 0)
             {
                 // Only the first insurance record is used.
-                Global.pat.insuplc_admdvs = msg.insuInfo[0].insuplc_admdvs;
-                Global.pat.insuplc_name = msg.insuInfo[0].insuplc_name;
+                Global.pat.insuplc_admdvs = person.insuInfo[0].insuplc_admdvs;
+                Global.pat.insuplc_name = person.insuInfo[0].insuplc_name;
                 // Medical type falls back to "C" when the record has none.
-                Global.pat.medType = msg.insuInfo[0].med_type ?? "C";
+                Global.pat.medType = person.insuInfo[0].med_type ?? "C";
             }
             // Overwritten even when baseInfo is missing, which leaves certNO and certType null.
-            Global.pat.certNO = msg.baseInfo?.certno;
-            Global.pat.certType = msg.baseInfo?.psn_cert_type;
-            Global.pat.name = msg.baseInfo?.psn_name;
-            Global.pat.psn_no = msg.baseInfo?.psn_no;
+            Global.pat.certNO = person.baseInfo?.certno;
+            Global.pat.certType = person.baseInfo?.psn_cert_type;
+            Global.pat.name = person.baseInfo?.psn_name;
+            Global.pat.psn_no = person.baseInfo?.psn_no;
             if (string.IsNullOrEmpty(Global.pat.mdtrtcertType))
             {
                 // Replies that arrive without a chosen certificate type are treated as type "03".
@@ -218,7 +218,7 @@ namespace DordaVik.Business
             {
                 Global.pat.mdtrtcertNO = Global.pat.certNO;
             }
-            Global.pat.payOrdId = msg.platformOrderNo;
+            Global.pat.payOrdId = person.platformOrderNo;
         }
     }
 }

@@ -108,10 +108,10 @@ namespace DordaVik.Helper
                 httpWebRequest.Headers.Add("x-tif-nonce", nonce);
 
 
-                byte[] responContent = System.Text.Encoding.UTF8.GetBytes(inputData);
-                httpWebRequest.ContentLength = responContent.Length;
+                byte[] content = System.Text.Encoding.UTF8.GetBytes(inputData);
+                httpWebRequest.ContentLength = content.Length;
                 Stream stream = httpWebRequest.GetRequestStream();
-                stream.Write(responContent, 0, responContent.Length);
+                stream.Write(content, 0, content.Length);
                 stream.Close();
 
                 HttpWebResponse response = null;
@@ -240,8 +240,8 @@ namespace DordaVik.Helper
                 // Posts the parameters after removeWrapper has changed them, not the raw
                 // inputData.
                 string postText = JsonHelper.toJsonString(joParam);
-                byte[] responContent = System.Text.Encoding.UTF8.GetBytes(postText);
-                httpWebRequest.ContentLength = responContent.Length;
+                byte[] content = System.Text.Encoding.UTF8.GetBytes(postText);
+                httpWebRequest.ContentLength = content.Length;
                 Stream stream;
                 try
                 {
@@ -260,7 +260,7 @@ namespace DordaVik.Helper
                     fsDown.Close();
                     throw new Exception(msg);
                 }
-                stream.Write(responContent, 0, responContent.Length);
+                stream.Write(content, 0, content.Length);
                 stream.Close();
 
 
