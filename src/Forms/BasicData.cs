@@ -8,7 +8,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DordaVik.Helper;
-using System.Drawing;
 
 namespace DordaVik.Forms
 {
@@ -25,7 +24,6 @@ namespace DordaVik.Forms
 
         public int insuInfoIndex = 0;/* 医保基础数据使用到的 */
         public int idInfoIndex = 0;/* 医保基础数据使用到的 */
-        private int currentPageIndex = 0;
         public JObject joSelectedInsuInfo;
 
         public BasicData()
@@ -38,8 +36,6 @@ namespace DordaVik.Forms
             rbgDirecType.ValueChanged += new UIRadioButtonGroup.OnValueChanged(this.rbgDirecType_ValueChanged);
             pgDownload.PageChanged += pgDownload_PageChanged;
             pgCenterDirect.PageChanged += pgCenterDirect_PageChanged;
-            Font fontbase1 = new Font("UTF-8", 8);
-            Font fontbase = new Font("UTF-8", 9);
             rbgDirecType.SelectedIndex = 8;
             rbAll.Checked = true;
 
@@ -61,8 +57,7 @@ namespace DordaVik.Forms
             {
                 string directoryCode = "";
                 string directoryName = "";
-                string code2 = "";
-                string elementValue = "";
+                string approvalNO = "";
                 string dosageForm = "";
                 string specifications = "";
                 string manufacturers = "";
@@ -75,7 +70,7 @@ namespace DordaVik.Forms
                 {
                     directoryCode = tbDirectoryCode.Text;
                     directoryName = tbDircetoryName.Text;
-                    code2 = "";
+                    approvalNO = "";
                     dgv = dgvDirectoy;
                     pg = pgDownload;
                 }
@@ -84,7 +79,7 @@ namespace DordaVik.Forms
                     directoryName = tbCenterDirectoryFilter.Text;
                     directoryCode = tbInsuCode.Text;
                     dgv = dgvCenterDirectory;
-                    code2 = tbApprovalNO.Text;
+                    approvalNO = tbApprovalNO.Text;
                     pg = pgCenterDirect;
                     manufacturers = tbManufacturer.Text;
                     dosageForm = tbDosageForm.Text;
@@ -98,7 +93,7 @@ namespace DordaVik.Forms
                     { "directoryType",directoryType},
                     { "directoryCode", directoryCode},
                     { "directoryName",directoryName},
-                    { "approvalNO",code2},
+                    { "approvalNO",approvalNO},
                     { "dosageForm",dosageForm},
                     { "specifications",specifications},
                     { "manufacturers",manufacturers},
@@ -288,7 +283,6 @@ namespace DordaVik.Forms
                             // The dgv argument is replaced here, so trade results always land in
                             // the download grid and its pager, whatever grid the caller passed.
                             dgv = dgvDirectoy;
-                            var newPage = pgDownload;
                             DataTable ds;
                             if (rbgDirecType.SelectedIndex == 20)
                             {
@@ -299,8 +293,8 @@ namespace DordaVik.Forms
                                 }
                                 // This trade returns no total, so the pager is fixed at 50 rows
                                 // and 50 per page, which gives one page.
-                                newPage.TotalCount = 50;
-                                newPage.PageSize = 50;
+                                pgDownload.TotalCount = 50;
+                                pgDownload.PageSize = 50;
                             }
                             else
                             {
@@ -313,11 +307,11 @@ namespace DordaVik.Forms
                                 {
                                     MessageBox.Show("查询成功,但返回结果集为空！");
                                 }
-                                newPage.TotalCount = int.Parse(totalCount);
+                                pgDownload.TotalCount = int.Parse(totalCount);
                                 // The page size is read from the text box. Text that is not a
                                 // number makes int.Parse throw, and the catch below reports it
                                 // after the total has already been set.
-                                newPage.PageSize = int.Parse(TexBYSJL.Text);
+                                pgDownload.PageSize = int.Parse(TexBYSJL.Text);
                             }
                             dgv.DataSource = ds;
                             dgv.Columns[0].ReadOnly = true;
