@@ -61,37 +61,37 @@ namespace DordaVik.FormSetter
             setHeaderTextOfDirectory(dgv, "肿瘤形态学", "分类", "亚类", "备注", "说明");
         }
 
-        public void GetChineseDiagnoseJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfChineseDiagnose(DataGridView dgv)
         {
             setHeaderTextOfDirectory(dgv, "中医疾病", "科别", "类目", "备注", "说明");
         }
 
-        public void GetTCMSyndromeJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfTCMSyndrome(DataGridView dgv)
         {
             setHeaderTextOfDirectory(dgv, "中医证候", "类目", "属性", "备注", "说明");
         }
 
-        public void GetEthnicMedicineJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfEthnicMedicine(DataGridView dgv)
         {
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }
 
-        public void GetMedInsuCatalogJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfMedInsuCatalog(DataGridView dgv)
         {
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }
 
-        public void GetMedInsuCorrespondencJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfMedInsuCorrespondence(DataGridView dgv)
         {
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }
 
-        public void GetMedInstCorrespondencJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfMedInstCorrespondence(DataGridView dgv)
         {
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }
 
-        public void GetMedInsuFixedPriceJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfMedInsuFixedPrice(DataGridView dgv)
         {
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }
@@ -101,7 +101,7 @@ namespace DordaVik.FormSetter
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }
 
-        public void GetMedicalInstitutionJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfMedicalInstitution(DataGridView dgv)
         {
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }

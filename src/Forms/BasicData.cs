@@ -202,31 +202,31 @@ namespace DordaVik.Forms
 
                 case 12:
                     // 中医诊断
-                    g.GetChineseDiagnoseJsonByTxt(dgv);
+                    g.SetHeaderTextOfChineseDiagnose(dgv);
                     break;
                 case 13:
                     // 中医证候
-                    g.GetTCMSyndromeJsonByTxt(dgv);
+                    g.SetHeaderTextOfTCMSyndrome(dgv);
                     break;
                 case 14:
                     // 中医药民族药
-                    g.GetEthnicMedicineJsonByTxt(dgv);
+                    g.SetHeaderTextOfEthnicMedicine(dgv);
                     break;
                 case 15:
                     // 医保目录
-                    g.GetMedInsuCatalogJsonByTxt(dgv);
+                    g.SetHeaderTextOfMedInsuCatalog(dgv);
                     break;
                 case 16:
                     // 医保目录对照
-                    g.GetMedInsuCorrespondencJsonByTxt(dgv);
+                    g.SetHeaderTextOfMedInsuCorrespondence(dgv);
                     break;
                 case 17:
                     // 医疗机构目录对照
-                    g.GetMedInstCorrespondencJsonByTxt(dgv);
+                    g.SetHeaderTextOfMedInstCorrespondence(dgv);
                     break;
                 case 18:
                     // 医保机构、定点类型、定点机构、定点产品对应
-                    g.GetMedInsuFixedPriceJsonByTxt(dgv);
+                    g.SetHeaderTextOfMedInsuFixedPrice(dgv);
                     break;
                 case 19:
                     // 医保统筹定点与甲类自付比例对应
@@ -234,7 +234,7 @@ namespace DordaVik.Forms
                     break;
                 case 20:
                     // 医疗机构
-                    g.GetMedicalInstitutionJsonByTxt(dgv);
+                    g.SetHeaderTextOfMedicalInstitution(dgv);
                     break;
             }
             g.DatagridviewColumnWidthAdaptation(dgv);
