@@ -37,16 +37,15 @@ namespace DordaVik.Forms
                     break;
             }
 
-            JObject blfailed = new JObject();
+            JObject joResult = new JObject();
             JObject rtn = new JObject();
-            InvokeHelper ih = new InvokeHelper();
             string flag = "";
             DataTable dt; int totalCount;
             GridViewSetter dgvSet;
             if (rbAll.Checked)
             {
-                JArray conditionsarr = new JArray();
-                JArray retarr = new JArray();
+                JArray jaPagination = new JArray();
+                JArray jaParams = new JArray();
                 flag = "All";
 
                 dynamic conditions = new JObject();
@@ -62,20 +61,20 @@ namespace DordaVik.Forms
                 conditions.type = dictType;
                 conditions.flag = flag;
                 conditions.specInput = txtSpecFilter.Text.Trim();
-                retarr.Add(conditions);
+                jaParams.Add(conditions);
 
                 dynamic page = new JObject();
                 page.pageSize = pageSize;
                 page.currentPage = currentPage;
                 page.sortColumn = "Code";
                 page.sortOrder = "asc";
-                conditionsarr.Add(page);
+                jaPagination.Add(page);
 
                 // The HIS query takes hisHospitalDr here, while the mapped query below takes
                 // hospitalDr.
-                if (hIS.getHISDir(conditionsarr, retarr, out rtn, out errMsg) != 0) return -1;
-                blfailed = mIS.ConvertHISDir(rtn);
-                if (JsonHelper.parseIrisRtnValue(blfailed, out errMsg) != 0) return -1;
+                if (hIS.getHISDir(jaPagination, jaParams, out rtn, out errMsg) != 0) return -1;
+                joResult = mIS.ConvertHISDir(rtn);
+                if (JsonHelper.parseIrisRtnValue(joResult, out errMsg) != 0) return -1;
 
             }
 
@@ -83,24 +82,24 @@ namespace DordaVik.Forms
             // queried with that page's Data as compareArr.
             if (rbMaped.Checked)
             {
-                JArray conditionsarr = new JArray();
-                JArray retarr = new JArray();
+                JArray jaPagination = new JArray();
+                JArray jaParams = new JArray();
                 flag = "Maped";
                 dynamic conditions = new JObject();
                 conditions.alias = tbHISDirectoryFilter.Text;
                 conditions.HospitalDr = Global.inf.hospitalDr;
                 conditions.InterfaceDr = Global.inf.interfaceDr;
                 conditions.hisType = dictType;
-                retarr.Add(conditions);
+                jaParams.Add(conditions);
 
                 dynamic page = new JObject();
                 page.pageSize = pageSize;
                 page.currentPage = currentPage;
                 page.sortColumn = "HisCode";
                 page.sortOrder = "asc";
-                conditionsarr.Add(page);
+                jaPagination.Add(page);
 
-                JObject blParam = mIS.GetMappedHISDir(conditionsarr, retarr);
+                JObject blParam = mIS.GetMappedHISDir(jaPagination, jaParams);
                 if (JsonHelper.parseIrisRtnValue(blParam, out errMsg) != 0) return -1;
 
                 // This replaces the mapped-query filter. The HIS call reuses the same paging
@@ -115,10 +114,10 @@ namespace DordaVik.Forms
                 conditions.include = "Hosp";
                 conditions.groupID = "324";
                 conditions.compareArr = blParam["result"]["Data"];
-                retarr = new JArray();
-                retarr.Add(conditions);
+                jaParams = new JArray();
+                jaParams.Add(conditions);
 
-                if (hIS.getHISDir(conditionsarr, retarr, out blfailed, out errMsg) != 0) return -1;
+                if (hIS.getHISDir(jaPagination, jaParams, out joResult, out errMsg) != 0) return -1;
             }
 
             // The HIS request matches "All" except that specInput is left empty, so the
@@ -126,8 +125,8 @@ namespace DordaVik.Forms
             // GetNoMappHISDir.
             if (rbNoMaped.Checked)
             {
-                JArray conditionsarr = new JArray();
-                JArray retarr = new JArray();
+                JArray jaPagination = new JArray();
+                JArray jaParams = new JArray();
                 flag = "All";
                 dynamic conditions = new JObject();
                 conditions.code = "";
@@ -142,24 +141,24 @@ namespace DordaVik.Forms
                 conditions.type = dictType; 
                 conditions.flag = flag;
                 conditions.specInput = "";
-                retarr.Add(conditions);
+                jaParams.Add(conditions);
 
                 dynamic page = new JObject();
                 page.pageSize = pageSize;
                 page.currentPage = currentPage;
                 page.sortColumn = "Code";
                 page.sortOrder = "asc";
-                conditionsarr.Add(page);
+                jaPagination.Add(page);
 
-                if (hIS.getHISDir(conditionsarr, retarr, out rtn, out errMsg) != 0) return -1;
-                blfailed = mIS.GetNoMappHISDir(rtn);
-                if (JsonHelper.parseIrisRtnValue(blfailed, out errMsg) != 0) return -1;
+                if (hIS.getHISDir(jaPagination, jaParams, out rtn, out errMsg) != 0) return -1;
+                joResult = mIS.GetNoMappHISDir(rtn);
+                if (JsonHelper.parseIrisRtnValue(joResult, out errMsg) != 0) return -1;
             }
-            dt = (DataTable)blfailed["result"]["Data"].ToObject(typeof(DataTable));
+            dt = (DataTable)joResult["result"]["Data"].ToObject(typeof(DataTable));
             // This keeps only the current page, so an export covers just the rows on screen.
             dtExport = dt;
             // int.Parse throws if TotalCount is missing or not numeric.
-            totalCount = int.Parse(blfailed["result"]["TotalCount"].ToString());
+            totalCount = int.Parse(joResult["result"]["TotalCount"].ToString());
             pgHISDirect.TotalCount = totalCount;
             pgHISDirect.PageSize = pageSize;
             // Clearing the source first makes the grid drop the previous table's columns before
