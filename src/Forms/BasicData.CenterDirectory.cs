@@ -35,11 +35,11 @@ namespace DordaVik.Forms
                     break;
             }
 
-            dynamic aa = new JObject();
+            dynamic joInput = new JObject();
 
             // The request carries pagination and session as arrays holding one object each.
-            aa.pagination = new JArray();
-            aa.session = new JArray();
+            joInput.pagination = new JArray();
+            joInput.session = new JArray();
 
 
             JArray Params = new JArray();
@@ -55,7 +55,7 @@ namespace DordaVik.Forms
             oParam.type = type;
             oParam.specInput = "";
             Params.Add(oParam);
-            aa.Add("params", JArray.FromObject(Params));
+            joInput.Add("params", Params);
 
 
             dynamic userInfo = new JObject();
@@ -71,20 +71,19 @@ namespace DordaVik.Forms
             userInfo.ipv6 = "";//ipv6地址
             userInfo.mac = "";//MAC地址
 
-            aa.session.Add(userInfo);
-            dynamic bb = new JObject();
+            joInput.session.Add(userInfo);
+            dynamic joPage = new JObject();
 
-            bb.pageSize = pageSize;
-            bb.currentPage = currentPage;
+            joPage.pageSize = pageSize;
+            joPage.currentPage = currentPage;
             // A fixed sort column and order give the pages the same row order on every request.
-            bb.sortColumn = "Code";
-            bb.sortOrder = "asc";
+            joPage.sortColumn = "Code";
+            joPage.sortOrder = "asc";
 
-            aa.pagination.Add(bb);
-            aa.code = "09010012";
+            joInput.pagination.Add(joPage);
+            joInput.code = "09010012";
 
-            string UseJsonStr = aa.ToString();
-            string result = invoker.invokeInsuService(aa, "");
+            string result = invoker.invokeInsuService(joInput, "");
 
             JObject oJsonObject = JObject.Parse(result);
             if (oJsonObject["result"]["Data"] == null)
@@ -93,10 +92,9 @@ namespace DordaVik.Forms
                 return;
             }
 
-            JObject jobj = JObject.Parse(result);
-            DataTable dt = (DataTable)jobj["result"]["Data"].ToObject(typeof(DataTable));
+            DataTable dt = (DataTable)oJsonObject["result"]["Data"].ToObject(typeof(DataTable));
             // int.Parse throws if TotalCount is missing or not a whole number.
-            int TotalCount = int.Parse(jobj["result"]["TotalCount"].ToString());
+            int TotalCount = int.Parse(oJsonObject["result"]["TotalCount"].ToString());
             pgCenterDirect.TotalCount = TotalCount;
             pgCenterDirect.PageSize = pageSize;
             dgvCenterDirectory.DataSource = dt;
