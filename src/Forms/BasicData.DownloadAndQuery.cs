@@ -360,7 +360,6 @@ namespace DordaVik.Forms
 
         private void dgvHISDirectory_DoubleClick(object sender, EventArgs e)
         {
-            var pgPageIndex = pgHISDirect.ActivePage;
             if (dgvHISDirectory.CurrentRow == null)
                 return;
             // The flag text chooses the action: "未对照" maps, "已对照" unmaps, and any other value does

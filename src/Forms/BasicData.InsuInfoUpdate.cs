@@ -164,7 +164,7 @@ namespace DordaVik.Forms
             JObject jo = new JObject();
             jo.Add("code", dgvDirectoy.Rows[rowIndex].Cells["code"].Value.ToString());
             // HisType is the radio index plus one, so index 0 sends 1 and index 2 sends 3.
-            jo.Add("HisType", (int)rbgDirecType.SelectedIndex + 1);
+            jo.Add("HisType", rbgDirecType.SelectedIndex + 1);
             if (updateCellingPrice(jo, out string err) != 0)
             {
                 MessageBox.Show(err);
@@ -351,7 +351,7 @@ namespace DordaVik.Forms
                 }
                 JObject jo = new JObject();
                 jo.Add("code", dgvHISDirectory.Rows[rowIndex].Cells["insuCode"].Value.ToString());
-                jo.Add("HisType", (int)rbgDirecType_C.SelectedIndex + 1);
+                jo.Add("HisType", rbgDirecType_C.SelectedIndex + 1);
                 if (updateAuxAndCellPrice(jo, out string err) != 0)
                 {
                     MessageBox.Show("更新失败" + err);
