@@ -54,7 +54,7 @@ namespace DordaVik.Forms
             string InsuName = row["InsuName"].ToString();
             string HisCode = row["itemCode"].ToString();
             string HisName = row["itemDesc"].ToString();
-            string begndate = DateTime.Now.ToString("yyyy-MM-dd");
+            string enddate = DateTime.Now.ToString("yyyy-MM-dd");
             string MapID = row["MapID"].ToString();
             JArray darr = new JArray();
             JObject drow = new JObject();
@@ -65,7 +65,7 @@ namespace DordaVik.Forms
             // The begin date is fixed; today's date is sent as the end date, so for example a
             // mapping uploaded on 2024-05-10 covers 2023-10-01 to 2024-05-10.
             drow.Add("begndate", "2023-10-01");
-            drow.Add("enddate", begndate);
+            drow.Add("enddate", enddate);
             drow.Add("aprvno", "");
             drow.Add("dosform", "");
             drow.Add("exct_cont", "");
@@ -172,7 +172,7 @@ namespace DordaVik.Forms
             string updErrMsg = "";
             bool b全部上传 = true;
             JObject drow = new JObject();
-            var dt1 = DateTime.Now.ToString("yyyy-MM-dd");
+            var enddate = DateTime.Now.ToString("yyyy-MM-dd");
             int j = rbgDirecType_C.SelectedIndex + 1; //业务类型[1:药品2:诊疗项目3:服务设施]
             if (j == 1)
             {
@@ -204,7 +204,7 @@ namespace DordaVik.Forms
                 drow.Add("list_type", list_type);
                 drow.Add("med_list_codg", InsuCode); //统一编码
                 drow.Add("begndate", "2023-10-01");
-                drow.Add("enddate", dt1);
+                drow.Add("enddate", enddate);
                 drow.Add("aprvno", "");
                 drow.Add("dosform", "");
                 drow.Add("exct_cont", "");
@@ -250,14 +250,14 @@ namespace DordaVik.Forms
         {
             // Nothing is sent when there are no ids, so an empty join never reaches the service.
             if (String.IsNullOrEmpty(ids)) return;
-            dynamic pInArray = new JObject();
-            pInArray.HospitalDr = Global.inf.hospitalDr;
-            pInArray.InterfaceDr = Global.inf.interfaceDr;
-            pInArray.ID = ids;
-            pInArray.state = state;
+            dynamic joParam = new JObject();
+            joParam.HospitalDr = Global.inf.hospitalDr;
+            joParam.InterfaceDr = Global.inf.interfaceDr;
+            joParam.ID = ids;
+            joParam.state = state;
             // Transaction "09010103" updates the local mapping state; a failure is logged but not
             // shown to the user.
-            JObject updateRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010103", pInArray).ToString(), "更新上传状态");
+            JObject updateRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010103", joParam).ToString(), "更新上传状态");
             if (updateRtn["errorCode"].Text() != "0")
             {
                 Global.writeLog("更新状态失败!" + updateRtn["errorMessage"].ToString());
@@ -279,7 +279,6 @@ namespace DordaVik.Forms
             string updErrMsg = "";
             bool b全部取消上传 = true;
             JObject drow;
-            var dt1 = DateTime.Now.ToString("yyyy-MM-dd");
             int j = rbgDirecType_C.SelectedIndex + 1; //业务类型[1:药品2:诊疗项目3:服务设施]
             if (j == 1)
             {
