@@ -133,15 +133,13 @@ namespace DordaVik.Business
             {
                 Newtonsoft.Json.Linq.JObject data = hBus.DownloadDirectory(tradeEnum, ver);
                 // On failure, code stays -1 and errorMessage keeps the centre's message.
-                int code1 = JsonHelper.parseIrisRtnValue(data, out errorMessage);
-                if (code1 == 0)
+                if (JsonHelper.parseIrisRtnValue(data, out errorMessage) == 0)
                 {
                     filePath = data["filePath"].ToString();
                     DataImoport dataImoport = new DataImoport();
                     //directoryType目录从0开始，导入平台端表中TableCode从1开始
                     Newtonsoft.Json.Linq.JObject importData = dataImoport.importDataToIrisByTxt(filePath, 30, directoryType + 1, uiProcessBar);
-                    int code2 = JsonHelper.parseIrisRtnValue(importData, out errorMessage);
-                    if (code2 == 0)
+                    if (JsonHelper.parseIrisRtnValue(importData, out errorMessage) == 0)
                     {
                         code = 0;
                     }
