@@ -14,15 +14,11 @@ namespace DordaVik.Business
     {
         public override CallResult Process(JObject input)
         {
-            JObject joInput = new JObject();
             ChooseCard choose = new ChooseCard();
-            JObject joSF = new JObject();
-            JObject joEC = new JObject();
             try
             {
                 string msg;
-                var result = tools.ShowAppDiaglog(choose);
-                if (result == DialogResult.OK)
+                if (tools.ShowAppDiaglog(choose) == DialogResult.OK)
                 {
                     // Clears the previous patient's business type and name and defaults certificate
                     // type to "01" before any branch runs.
@@ -150,7 +146,6 @@ namespace DordaVik.Business
             joInput.Add("certno", Global.pat.certNO);
             joInput.Add("psn_name", Global.pat.name);
             jo.Add("data", joInput);
-            InvokeHelper invoker = new InvokeHelper();
             JObject joRtn = invoker.invokeCenterService(TradeEnum.PatientInfo, jo);
             if (JsonHelper.parseCenterRtnValue(joRtn, out msg) != 0)
             {
@@ -170,8 +165,7 @@ namespace DordaVik.Business
             string msg = "";
             JObject joInput = new JObject();
             joInput.Add("begntime", Utils.GetShortDateTimeNow());
-            JObject joRtn = new JObject();
-            joRtn = invoker.invokeCenterService(TradeEnum.ReadCardInfo, joInput);
+            JObject joRtn = invoker.invokeCenterService(TradeEnum.ReadCardInfo, joInput);
             if (JsonHelper.parseCenterRtnValue(joRtn, out msg) != 0)
             {
                 outParam = "读卡失败：" + msg;
@@ -190,27 +184,27 @@ namespace DordaVik.Business
         /// </summary>
         public void parsePatient(JObject joRtn)
         {
-            PersonCardInfo msg = JsonHelper.getOutput<PersonCardInfo>(joRtn);
-            if (msg.cardInfo != null)
+            PersonCardInfo person = JsonHelper.getOutput<PersonCardInfo>(joRtn);
+            if (person.cardInfo != null)
             {
-                Global.pat.card.NO = msg.cardInfo.cardno;
-                Global.pat.card.SN = msg.cardInfo.card_sn;
-                Global.pat.card.Cardtoken = msg.cardInfo.ecToken;
-                Global.pat.ecToken = msg.cardInfo.ecToken;
+                Global.pat.card.NO = person.cardInfo.cardno;
+                Global.pat.card.SN = person.cardInfo.card_sn;
+                Global.pat.card.Cardtoken = person.cardInfo.ecToken;
+                Global.pat.ecToken = person.cardInfo.ecToken;
             }
-            if (msg.insuInfo != null && msg.insuInfo.Length > 0)
+            if (person.insuInfo != null && person.insuInfo.Length > 0)
             {
                 // Only the first insurance record is used.
-                Global.pat.insuplc_admdvs = msg.insuInfo[0].insuplc_admdvs;
-                Global.pat.insuplc_name = msg.insuInfo[0].insuplc_name;
+                Global.pat.insuplc_admdvs = person.insuInfo[0].insuplc_admdvs;
+                Global.pat.insuplc_name = person.insuInfo[0].insuplc_name;
                 // Medical type falls back to "C" when the record has none.
-                Global.pat.medType = msg.insuInfo[0].med_type ?? "C";
+                Global.pat.medType = person.insuInfo[0].med_type ?? "C";
             }
             // Overwritten even when baseInfo is missing, which leaves certNO and certType null.
-            Global.pat.certNO = msg.baseInfo?.certno;
-            Global.pat.certType = msg.baseInfo?.psn_cert_type;
-            Global.pat.name = msg.baseInfo?.psn_name;
-            Global.pat.psn_no = msg.baseInfo?.psn_no;
+            Global.pat.certNO = person.baseInfo?.certno;
+            Global.pat.certType = person.baseInfo?.psn_cert_type;
+            Global.pat.name = person.baseInfo?.psn_name;
+            Global.pat.psn_no = person.baseInfo?.psn_no;
             if (string.IsNullOrEmpty(Global.pat.mdtrtcertType))
             {
                 // Replies that arrive without a chosen certificate type are treated as type "03".
@@ -224,7 +218,7 @@ namespace DordaVik.Business
             {
                 Global.pat.mdtrtcertNO = Global.pat.certNO;
             }
-            Global.pat.payOrdId = msg.platformOrderNo;
+            Global.pat.payOrdId = person.platformOrderNo;
         }
     }
 }

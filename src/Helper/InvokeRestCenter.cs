@@ -108,12 +108,10 @@ namespace DordaVik.Helper
                 httpWebRequest.Headers.Add("x-tif-nonce", nonce);
 
 
-                string postText = inputData;
-
-                byte[] responContent = System.Text.Encoding.UTF8.GetBytes(postText);
-                httpWebRequest.ContentLength = responContent.Length;
+                byte[] content = System.Text.Encoding.UTF8.GetBytes(inputData);
+                httpWebRequest.ContentLength = content.Length;
                 Stream stream = httpWebRequest.GetRequestStream();
-                stream.Write(responContent, 0, responContent.Length);
+                stream.Write(content, 0, content.Length);
                 stream.Close();
 
                 HttpWebResponse response = null;
@@ -164,9 +162,6 @@ namespace DordaVik.Helper
                 outputData = JsonHelper.toJsonString(joDest);
                 return -1;
             }
-            finally
-            {
-            }
         }
 
         /// <summary>
@@ -213,7 +208,7 @@ namespace DordaVik.Helper
 
                 if (!System.IO.Directory.Exists(Global.curEvt.path + "\\Download"))
                 {
-                    System.IO.DirectoryInfo dirInfo = System.IO.Directory.CreateDirectory(Global.curEvt.path + "\\Download");
+                    System.IO.Directory.CreateDirectory(Global.curEvt.path + "\\Download");
                 }
                 // Deleting first matters because the file is opened in Append mode. A leftover
                 // file would otherwise get the new bytes added after its old content.
@@ -245,8 +240,8 @@ namespace DordaVik.Helper
                 // Posts the parameters after removeWrapper has changed them, not the raw
                 // inputData.
                 string postText = JsonHelper.toJsonString(joParam);
-                byte[] responContent = System.Text.Encoding.UTF8.GetBytes(postText);
-                httpWebRequest.ContentLength = responContent.Length;
+                byte[] content = System.Text.Encoding.UTF8.GetBytes(postText);
+                httpWebRequest.ContentLength = content.Length;
                 Stream stream;
                 try
                 {
@@ -265,7 +260,7 @@ namespace DordaVik.Helper
                     fsDown.Close();
                     throw new Exception(msg);
                 }
-                stream.Write(responContent, 0, responContent.Length);
+                stream.Write(content, 0, content.Length);
                 stream.Close();
 
 
