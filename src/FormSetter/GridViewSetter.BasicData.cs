@@ -96,7 +96,7 @@ namespace DordaVik.FormSetter
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }
 
-        public void GetMedInsuFirstPayProportionJsonByTxt(DataGridView dgv)
+        public void SetHeaderTextOfMedInsuFirstPayProportion(DataGridView dgv)
         {
             setHeaderTextOfColumns(dgv, centerQueryHeaders);
         }

@@ -230,7 +230,7 @@ namespace DordaVik.Forms
                     break;
                 case 19:
                     // 医保统筹定点与甲类自付比例对应
-                    g.GetMedInsuFirstPayProportionJsonByTxt(dgv);
+                    g.SetHeaderTextOfMedInsuFirstPayProportion(dgv);
                     break;
                 case 20:
                     // 医疗机构

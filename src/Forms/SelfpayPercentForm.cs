@@ -44,7 +44,7 @@ namespace DordaVik.Forms
             }
             dgv.DataSource = (DataTable)rtn["output"]["data"].ToObject(typeof(DataTable));
             GridViewSetter g = new GridViewSetter();
-            g.GetMedInsuFirstPayProportionJsonByTxt(dgv);
+            g.SetHeaderTextOfMedInsuFirstPayProportion(dgv);
             g.DatagridviewColumnWidthAdaptation(dgv);
         }
     }
